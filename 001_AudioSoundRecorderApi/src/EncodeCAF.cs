@@ -1,0 +1,74 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace AudioSoundRecorderApi
+{
+    /// <summary>
+    /// COM settings for CAF output, reached through IEncodeCAF.
+    /// </summary>
+    [ComVisible(true), ClassInterface(ClassInterfaceType.None), Guid("4FD2C224-50A1-4A76-810E-744F4D67C839"), ProgId("AudioSoundRecorderApi.EncodeCAF.4")]
+    public class EncodeCAF : IEncodeCAF
+    {
+        AudioSoundRecorderApiObj m_recorder;
+        internal enumCAFEncodeModes m_nEncodeMode;
+
+        public EncodeCAF()
+        {
+            m_nEncodeMode = enumCAFEncodeModes.CAF_ENCODE_PCM_S16;
+        }
+
+        /// <summary>
+        /// Must run before the query methods, which dereference m_recorder.
+        /// </summary>
+        internal void Init(AudioSoundRecorderApiObj sender)
+        {
+            m_recorder = sender;
+        }
+
+        public enumCAFEncodeModes EncodeMode
+        {
+            get
+            {
+                return m_nEncodeMode;
+            }
+            set
+            {
+                m_nEncodeMode = value;
+            }
+        }
+
+        public short GetEncodeModesCount()
+        {
+            // Zero or a negative count is stored as the last error and returned instead of a
+            // count.
+            short nCount = (short)(m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_CAF));
+            if (nCount > 0)
+            {
+                m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
+                return nCount;
+            }
+
+            m_recorder.m_errorLast = (enumErrorCodes)nCount;
+
+            return (short)(m_recorder.m_errorLast);
+        }
+
+        public string GetEncodeModeDesc(short nEncodeModeIndex)
+        {
+            // Buffer length and the size passed to the engine must stay equal.
+            Char[] cDesc = new Char[1024];
+            int nErr = m_recorder.DJ.GetEncodeModeDescDotNet((short)enumEncodingFormats.ENCODING_FORMAT_CAF, nEncodeModeIndex, cDesc, 1024);
+            if (nErr == 0)
+            {
+                m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
+                // Trim removes the NUL padding of the 1024-char buffer; on failure an empty string
+                // is returned.
+                string strDesc = new String(cDesc);
+                return strDesc.Trim();
+            }
+            m_recorder.m_errorLast = (enumErrorCodes)nErr;
+            return "";
+        }
+
+    }
+}

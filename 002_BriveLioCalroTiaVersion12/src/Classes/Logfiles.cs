@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using BriveLio.CalroTia.Version1_2.Application.Values;
+
+namespace BriveLio.CalroTia.Version1_2.Classes
+{
+    public class Logfiles
+    {
+        /// <summary>
+        /// Appends one timestamped line to today's log file. Does nothing when logging is off, and
+        /// any failure to create the folder or write the file is swallowed, so logging never throws
+        /// to the caller.
+        /// </summary>
+        public static void AddMessage(string Message, bool Error)
+        {
+            if (!UserSettingsVars.Logfiles)
+            {
+                return;
+            }
+
+            // Create directory if not exists
+            string directory = UserSettingsVars.LogfilesLocation;
+
+            if (!Directory.Exists(directory))
+            {
+                try
+                {
+                    Directory.CreateDirectory(directory);
+                }
+                catch
+                {
+                    return;
+                }
+            }
+
+            // Make valid path
+            if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            {
+                directory += Path.DirectorySeparatorChar.ToString();
+            }
+
+            // Gewone bestanden
+            directory = directory + ReadAssemblyInfo.AssemblyShortName + "_";
+            // One file per day, e.g. "<ShortName>_310124.txt" for 31 January 2024. Both the file
+            // name and the timestamp read the clock separately, so a write just past midnight can
+            // carry the next day's stamp in the previous day's file.
+            directory += DateTime.Now.ToString("ddMMyy");
+            directory += ".txt";
+
+            // Bestaand bestand: open om te schrijven
+            try
+            {
+                using (var sw = new StreamWriter(directory, true))
+                {
+                    // Tijd
+                    sw.Write("[" + DateTime.Now.ToString("dd.MM.yyyy HH:mm.ss") + "] ");
+
+                    // Zet er iets tussen? Een domme query en een error staan bijvoorbeel'n niet zo lelijk naast elkaar
+                    if (Error)
+                    {
+                        // The marker after the time sets errors ("!") apart from normal lines
+                        // ("-").
+                        sw.Write("! ");
+                    }
+                    else
+                    {
+                        sw.Write("- ");
+                    }
+
+                    sw.WriteLine(Message);
+                    sw.Close();
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,165 @@
+using PureComponents.NicePanel;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BriveLio.CalroTia.Version1_2.License
+{
+    public class FormLicenceProgress : Form
+    {
+        public FormLicenceProgress()
+        {
+            this.InitializeComponent();
+            this.LabelCopyright.Text = string.Format(this.LabelCopyright.Text, DateTime.Now.Year);
+        }
+
+        // Methods
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormLicenceProgress));
+            ContainerImage image1 = new ContainerImage();
+            HeaderImage image2 = new HeaderImage();
+            HeaderImage image3 = new HeaderImage();
+            PanelStyle style1 = new PanelStyle();
+            ContainerStyle style2 = new ContainerStyle();
+            PanelHeaderStyle style3 = new PanelHeaderStyle();
+            PanelHeaderStyle style4 = new PanelHeaderStyle();
+            this.NicePanel = new NicePanel();
+            this.GroupBoxINfo = new GroupBox();
+            this.labelX2 = new DevComponents.DotNetBar.LabelX();
+            this.labelX1 = new DevComponents.DotNetBar.LabelX();
+            this.circularProgress1 = new DevComponents.DotNetBar.Controls.CircularProgress();
+            this.LabelCopyright = new Label();
+            this.LabelVersie = new Label();
+            this.LabelTitle = new Label();
+            this.NicePanel.SuspendLayout();
+            this.GroupBoxINfo.SuspendLayout();
+            base.SuspendLayout();
+            resources.ApplyResources(this.NicePanel, "NicePanel");
+            this.NicePanel.BackColor = Color.Transparent;
+            image1.Alignment = ContentAlignment.BottomRight;
+            image1.ClipArt = ImageClipArt.None;
+            image1.Image = null;
+            image1.Size = ContainerImageSize.Normal;
+            image1.Transparency = 50;
+            this.NicePanel.ContainerImage = image1;
+            this.NicePanel.Controls.Add(this.GroupBoxINfo);
+            image2.ClipArt = ImageClipArt.None;
+            image2.Image = null;
+            this.NicePanel.FooterImage = image2;
+            this.NicePanel.FooterText = "PureComponents NicePanel for .NET WinForms V1.0.";
+            this.NicePanel.FooterVisible = false;
+            this.NicePanel.ForeColor = Color.Black;
+            image3.ClipArt = ImageClipArt.zDownArrow;
+            image3.Image = null;
+            this.NicePanel.HeaderImage = image3;
+            this.NicePanel.HeaderText = "nicePanel1";
+            this.NicePanel.HeaderVisible = false;
+            this.NicePanel.IsExpanded = true;
+            this.NicePanel.Name = "NicePanel";
+            this.NicePanel.OriginalFooterVisible = false;
+            this.NicePanel.OriginalHeight = 0;
+            this.NicePanel.Resizable = false;
+            style2.BackColor = Color.FromArgb(0x8e, 0xb3, 0xe7);
+            style2.BaseColor = Color.Transparent;
+            style2.BorderColor = Color.FromArgb(1, 0x2d, 150);
+            style2.BorderStyle = PureComponents.NicePanel.BorderStyle.Single;
+            style2.CaptionAlign = CaptionAlign.Left;
+            style2.FadeColor = Color.FromArgb(0xd9, 0xe8, 0xfc);
+            style2.FillStyle = FillStyle.Image;
+            style2.FlashItemBackColor = Color.Red;
+            style2.FocusItemBackColor = Color.FromArgb(0xff, 0xff, 0x80);
+            style2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            style2.ForeColor = Color.Black;
+            style2.Shape = PureComponents.NicePanel.Shape.Rectangle;
+            style1.ContainerStyle = style2;
+            style3.BackColor = Color.FromArgb(9, 0x2a, 0x7f);
+            style3.ButtonColor = Color.FromArgb(0xac, 0xbf, 0xe3);
+            style3.FadeColor = Color.FromArgb(0x66, 0x91, 0xd7);
+            style3.FillStyle = FillStyle.Solid;
+            style3.FlashBackColor = Color.FromArgb(0xf3, 0x7a, 1);
+            style3.FlashFadeColor = Color.FromArgb(0xff, 0xd7, 0x9f);
+            style3.FlashForeColor = Color.White;
+            style3.Font = new Font("Microsoft Sans Serif", 8.25f);
+            style3.ForeColor = Color.FromArgb(0xa9, 0xc6, 0xed);
+            style3.Size = PanelHeaderSize.Normal;
+            style1.FooterStyle = style3;
+            style4.BackColor = Color.FromArgb(0x66, 0x91, 0xd7);
+            style4.ButtonColor = Color.FromArgb(0xac, 0xbf, 0xe3);
+            style4.FadeColor = Color.FromArgb(9, 0x2a, 0x7f);
+            style4.FillStyle = FillStyle.Gradient;
+            style4.FlashBackColor = Color.FromArgb(0xf3, 0x7a, 1);
+            style4.FlashFadeColor = Color.FromArgb(0xff, 0xd7, 0x9f);
+            style4.FlashForeColor = Color.White;
+            style4.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
+            style4.ForeColor = Color.FromArgb(0xd7, 230, 0xfb);
+            style4.Size = PanelHeaderSize.Large;
+            style1.HeaderStyle = style4;
+            this.NicePanel.Style = style1;
+            resources.ApplyResources(this.GroupBoxINfo, "GroupBoxINfo");
+            this.GroupBoxINfo.Controls.Add(this.labelX2);
+            this.GroupBoxINfo.Controls.Add(this.labelX1);
+            this.GroupBoxINfo.Controls.Add(this.circularProgress1);
+            this.GroupBoxINfo.Controls.Add(this.LabelCopyright);
+            this.GroupBoxINfo.Controls.Add(this.LabelVersie);
+            this.GroupBoxINfo.Controls.Add(this.LabelTitle);
+            this.GroupBoxINfo.Name = "GroupBoxINfo";
+            this.GroupBoxINfo.TabStop = false;
+            resources.ApplyResources(this.labelX2, "labelX2");
+            this.labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX2.Name = "labelX2";
+            this.labelX2.WordWrap = true;
+            resources.ApplyResources(this.labelX1, "labelX1");
+            this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX1.ForeColor = Color.Black;
+            this.labelX1.Name = "labelX1";
+            resources.ApplyResources(this.circularProgress1, "circularProgress1");
+            this.circularProgress1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.circularProgress1.FocusCuesEnabled = false;
+            this.circularProgress1.Name = "circularProgress1";
+            this.circularProgress1.Style = DevComponents.DotNetBar.eDotNetBarStyle.OfficeXP;
+            resources.ApplyResources(this.LabelCopyright, "LabelCopyright");
+            this.LabelCopyright.Name = "LabelCopyright";
+            resources.ApplyResources(this.LabelVersie, "LabelVersie");
+            this.LabelVersie.Name = "LabelVersie";
+            resources.ApplyResources(this.LabelTitle, "LabelTitle");
+            this.LabelTitle.Name = "LabelTitle";
+            resources.ApplyResources(this, "$this");
+            base.Controls.Add(this.NicePanel);
+            base.FormBorderStyle = FormBorderStyle.None;
+            base.Name = "FormLicenceProgress";
+            this.NicePanel.ResumeLayout(false);
+            this.GroupBoxINfo.ResumeLayout(false);
+            base.ResumeLayout(false);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            this.circularProgress1.IsRunning = true;
+            string str = base.GetType().Assembly.GetName().Version.ToString();
+            this.LabelVersie.Text = this.LabelVersie.Text + str;
+        }
+
+        // Fields
+        private IContainer components;
+        private Label LabelCopyright;
+        private GroupBox GroupBoxINfo;
+        private Label LabelTitle;
+        private NicePanel NicePanel;
+        private Label LabelVersie;
+        private DevComponents.DotNetBar.LabelX labelX2;
+        private DevComponents.DotNetBar.LabelX labelX1;
+        private DevComponents.DotNetBar.Controls.CircularProgress circularProgress1;
+    }
+}
