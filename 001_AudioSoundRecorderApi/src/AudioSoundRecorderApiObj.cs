@@ -493,8 +493,8 @@ namespace AudioSoundRecorderApi
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // The native call fills a fixed 1024-char buffer. The string is built from all
-                // 1024 chars, so the unused tail is kept, and Trim() removes NULs as whitespace.
-                return new string( tChars ).Trim();
+                // 1024 chars, so the unused NUL tail is cut off with TrimEnd (Trim() alone keeps NULs).
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -537,7 +537,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -616,7 +616,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -636,7 +636,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -672,7 +672,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -729,7 +729,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -779,7 +779,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -802,7 +802,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -828,7 +828,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -1039,7 +1039,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -1942,7 +1942,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -2170,7 +2170,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -3285,7 +3285,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {

@@ -48,7 +48,7 @@ namespace AudioSoundRecorderApi
         /// </summary>
         [ComVisible    (false)]
         enumErrorCodes JackDescriptorGet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, short nJackIndex, ref KSJACK_DESCRIPTION desc);
-        enumErrorCodes JackDescriptorGet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, short nJackIndex, ref AdjRenvatecEngWrapper.KSJACK_DESCRIPTION_DLL desc);
+        enumErrorCodes JackDescriptorGet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, short nJackIndex, ref AdjMmsEngWrapper.KSJACK_DESCRIPTION_DLL desc);
         enumErrorCodes MasterVolumeGet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, enumVolumeScales nScaleType, ref float fVolumeLevel, ref float fLevelMinIndB, ref float fLevelMaxIndB, ref float fVolumeIncrementIndB);
         enumErrorCodes MasterVolumeSet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, enumVolumeScales nScaleType, float fVolumeLevel);
         enumErrorCodes MuteGet(enumCoreAudioDataFlows nDataFlow, int nDeviceIndex, ref bool bMute);

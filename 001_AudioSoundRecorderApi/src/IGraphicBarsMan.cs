@@ -25,7 +25,7 @@ namespace AudioSoundRecorderApi
         /// </summary>
         [ComVisible    (false)]
         enumErrorCodes GetGraphicalSettings(System.IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS settings);
-        enumErrorCodes GetGraphicalSettings(System.IntPtr hWndGraphicBar, ref AdjRenvatecEngWrapper.GRAPHIC_BAR_SETTINGS_DLL settings);
+        enumErrorCodes GetGraphicalSettings(System.IntPtr hWndGraphicBar, ref AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL settings);
         enumErrorCodes GetRange(System.IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue);
         enumErrorCodes GetValue(System.IntPtr hWndGraphicBar, ref int nValue);
         enumErrorCodes Move(System.IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight);
@@ -36,7 +36,7 @@ namespace AudioSoundRecorderApi
         /// </summary>
         [ComVisible    (false)]
         enumErrorCodes SetGraphicalSettings(System.IntPtr hWndGraphicBar, GRAPHIC_BAR_SETTINGS settings);
-        enumErrorCodes SetGraphicalSettings(System.IntPtr hWndGraphicBar, ref AdjRenvatecEngWrapper.GRAPHIC_BAR_SETTINGS_DLL settings);
+        enumErrorCodes SetGraphicalSettings(System.IntPtr hWndGraphicBar, ref AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL settings);
         enumErrorCodes SetRange(System.IntPtr hWndGraphicBar, int nMinValue, int nMaxValue);
         /// <summary>
         /// Keep the value inside the range set by SetRange.

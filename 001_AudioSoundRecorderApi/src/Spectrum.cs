@@ -39,7 +39,7 @@ namespace AudioSoundRecorderApi
             {
                 // Each property access reads the whole spectrum descriptor from the recorder;
                 // nothing is cached in this class.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 Color col;
                 int r, g, b;
@@ -61,7 +61,7 @@ namespace AudioSoundRecorderApi
                 // Read-modify-write: the current descriptor is fetched first so that the other
                 // fields keep their values when it is written back. A fresh struct alone would
                 // send default values for every other field.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 // Any alpha in value is handled by ColorToInt; the getter always reports full
                 // opacity.
@@ -77,7 +77,7 @@ namespace AudioSoundRecorderApi
             get
             {
                 // Same read pattern as ColorBackground, for the peaks colour.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 Color col;
                 int r, g, b;
@@ -94,7 +94,7 @@ namespace AudioSoundRecorderApi
             set
             {
                 // Fetch before write, so only colorPeaks changes.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 pDesc.colorPeaks = this.m_recorder.ColorToInt(value);
                 this.m_recorder.SetConfigFeedback(ref pDesc); 
@@ -108,7 +108,7 @@ namespace AudioSoundRecorderApi
             get
             {
                 // Same read pattern, for the bands colour.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 Color col;
                 int r, g, b;
@@ -125,7 +125,7 @@ namespace AudioSoundRecorderApi
             set
             {
                 // Fetch before write, so only colorBands changes.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 pDesc.colorBands = this.m_recorder.ColorToInt(value);
                 this.m_recorder.SetConfigFeedback(ref pDesc); 
@@ -138,7 +138,7 @@ namespace AudioSoundRecorderApi
         {
             get
             {
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 return pDesc.nBandsWidth;
             }
@@ -146,7 +146,7 @@ namespace AudioSoundRecorderApi
             {
                 // Width is stored as Int16 and passed unchecked; range limits are left to the
                 // engine.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 pDesc.nBandsWidth = value;
                 this.m_recorder.SetConfigFeedback(ref pDesc); 
@@ -159,7 +159,7 @@ namespace AudioSoundRecorderApi
         {
             get
             {
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 // Stored as Int16; any non-zero value reads as true.
                 if (pDesc.bHasPeaks != 0) return true;
@@ -167,7 +167,7 @@ namespace AudioSoundRecorderApi
             }
             set
             {
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 // Written as exactly 1 or 0.
                 pDesc.bHasPeaks = (Int16)(value ? 1 : 0);
@@ -181,14 +181,14 @@ namespace AudioSoundRecorderApi
         {
             get
             {
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 return pDesc.nZoomPerc;
             }
             set
             {
                 // Zoom is Int16 in percent, stored as given.
-                FenviToEngWrapper.SPECTR_PARAMS_DESC pDesc = new FenviToEngWrapper.SPECTR_PARAMS_DESC();
+                AdjMmsEngWrapper.SPECTR_PARAMS_DESC pDesc = new AdjMmsEngWrapper.SPECTR_PARAMS_DESC();
                 this.m_recorder.GetConfigFeedback(ref pDesc);
                 pDesc.nZoomPerc = value;
                 this.m_recorder.SetConfigFeedback(ref pDesc); 

@@ -96,7 +96,7 @@ namespace AudioSoundRecorderApi
             // The engine addresses this display by recorder index plus 1000. For example, recorder
             // 2 uses slot 1002. The short cast wraps once the sum passes 32767.
             this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.SpectrumEnhGetGeneralSettings((short)(this.m_recorder.m_nRecorderIndex + 1000), ref dllSettings);
-            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NO_ERROR) {
+            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR) {
                 return this.m_recorder.m_errorLast;
             }
             // The engine stores booleans as shorts. Only exactly 1 reads as true, so any other
@@ -169,7 +169,7 @@ namespace AudioSoundRecorderApi
             SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings = new SPECTR_ENH_RULERS_SETTINGS_DLL();
             ADJ_LOGFONT_DLL dllFont = new ADJ_LOGFONT_DLL();
             this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.SpectrumEnhGetRulersSettings((short)(this.m_recorder.m_nRecorderIndex + 1000), ref dllSettings, ref dllFont, szText, ref nCharNameLen);
-            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NO_ERROR) {
+            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR) {
                 return this.m_recorder.m_errorLast;
             }
             settings.bLinearScale = dllSettings.bLinearScale == 1;
@@ -217,7 +217,7 @@ namespace AudioSoundRecorderApi
 
             ADJ_LOGFONT_DLL dllFont = new ADJ_LOGFONT_DLL();
             this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.SpectrumEnhGetRulersSettings((short)(this.m_recorder.m_nRecorderIndex + 1000), ref settings, ref dllFont, szText, ref nCharNameLen);
-            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NO_ERROR) {
+            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR) {
                 return this.m_recorder.m_errorLast;
             }
             LOGFONT logFont = new LOGFONT();
@@ -273,7 +273,7 @@ namespace AudioSoundRecorderApi
         {
             SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings = new SPECTR_ENH_WAVE_SETTINGS_DLL();
             this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.SpectrumEnhGetWaveSettings((short)(this.m_recorder.m_nRecorderIndex + 1000), ref dllSettings);
-            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NO_ERROR) {
+            if (this.m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR) {
                 return this.m_recorder.m_errorLast;
             }
             // Transparency is copied as is, with no range check on this side.

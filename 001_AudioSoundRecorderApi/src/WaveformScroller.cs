@@ -145,7 +145,7 @@ namespace AudioSoundRecorderApi
         public enumErrorCodes SettingsGet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS settings)
         {
             // convert
-            AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL dllSettings = new AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL();
+            AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL dllSettings = new AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL();
             // The conversions below run whatever this returns, so on failure the caller gets
             // fields built from a default struct and must check the returned code.
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformScrollerSettingsGet(hWndWaveformScroller, ref dllSettings);
@@ -185,7 +185,7 @@ namespace AudioSoundRecorderApi
         /// bool and colour conversions.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public enumErrorCodes SettingsGet(IntPtr hWndWaveformScroller, ref AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL settings)
+        public enumErrorCodes SettingsGet(IntPtr hWndWaveformScroller, ref AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL settings)
         {
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformScrollerSettingsGet(hWndWaveformScroller, ref settings);
 
@@ -199,7 +199,7 @@ namespace AudioSoundRecorderApi
         public enumErrorCodes SettingsSet(IntPtr hWndWaveformScroller, WSCROLLER_SETTINGS settings)
         {
             // convert
-            AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL dllSettings = new AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL();
+            AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL dllSettings = new AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL();
             dllSettings.bAppearance3d = (short)(settings.bAppearance3d ? 1 : 0);
             dllSettings.colorWaveBackground = m_recorder.ColorToInt(settings.colorWaveBackground);
             dllSettings.colorWaveLinePeak = m_recorder.ColorToInt(settings.colorWaveLinePeak);
@@ -233,7 +233,7 @@ namespace AudioSoundRecorderApi
         /// Hidden raw overload that hands the engine's struct straight through without conversion.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public enumErrorCodes SettingsSet(IntPtr hWndWaveformScroller, ref AdjRenvatecEngWrapper.WSCROLLER_SETTINGS_DLL settings)
+        public enumErrorCodes SettingsSet(IntPtr hWndWaveformScroller, ref AdjMmsEngWrapper.WSCROLLER_SETTINGS_DLL settings)
         {
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformScrollerSettingsSet(hWndWaveformScroller, ref settings);
 

@@ -1,5 +1,4 @@
 using System;
-using BriveLio.CalroTia.Version1_2.Application.Values;
 
 namespace BriveLio.CalroTia.Version1_2.Application
 {

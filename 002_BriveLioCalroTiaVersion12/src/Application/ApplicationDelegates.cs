@@ -1,5 +1,4 @@
 using RTVSoftware;
-using BriveLio.CalroTia.Version1_2.Application.Values;
 using BriveLio.CalroTia.Version1_2.Classes;
 
 namespace BriveLio.CalroTia.Version1_2.Application

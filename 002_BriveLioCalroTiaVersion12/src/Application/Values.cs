@@ -1,4 +1,3 @@
-using PELLARELCodeLibrary.Reading;
 using BriveLio.CalroTia.Version1_2.Enums;
 using System;
 using System.IO;

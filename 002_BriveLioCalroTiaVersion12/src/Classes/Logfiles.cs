@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 
 namespace BriveLio.CalroTia.Version1_2.Classes
 {
@@ -11,7 +11,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
         /// any failure to create the folder or write the file is swallowed, so logging never throws
         /// to the caller.
         /// </summary>
-        public static void AddMessage(string Message, bool Error)
+        public static void AddMessage(string Message, bool Error = false)
         {
             if (!UserSettingsVars.Logfiles)
             {

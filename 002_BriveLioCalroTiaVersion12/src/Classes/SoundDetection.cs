@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using AudioSoundRecorderApi;
 using PerpetuumSoft.Widgets;
 using BriveLio.CalroTia.Version1_2.Application;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using BriveLio.CalroTia.Version1_2.Classes;
 using BriveLio.CalroTia.Version1_2.Enums;
 using BriveLio.CalroTia.Version1_2.Helpers;
@@ -67,7 +67,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 }
             }
 
-            _audioSoundRecorderApiObj.EncodeFormats.ForRecording = enumEncodingFormats.StandardMp3;
+            _audioSoundRecorderApiObj.EncodeFormats.ForRecording = enumEncodingFormats.ENCODING_FORMAT_MP3;
 
             _soundDevice = MMSoundSystemHelpers.SoundDevices
                 .FirstOrDefault(sd => sd.Description == UserSettingsVars.SoundDeviceInput);
@@ -85,7 +85,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                             _soundDevice.IndexDevice,
                             0,
                             enumAsioChannelModes.Stereo,
-                            0) != enumErrorCodes.NoError)
+                            0) != enumErrorCodes.ERR_NOERROR)
                     {
                         return
                             $"Cannot start ASIO device. {_audioSoundRecorderApiObj.LastError}";
@@ -98,7 +98,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                         _soundDevice.AsioIndexChannel,
                         _soundDevice.AsioIndexChannel, // Voor de zekerheid alleen het eerste
                         1
-                    ) != enumErrorCodes.NoError)
+                    ) != enumErrorCodes.ERR_NOERROR)
                 {
                     return
                         $"Cannot start listening ASIO device. {_audioSoundRecorderApiObj.LastError}";
@@ -131,7 +131,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                             enumWasapiChannelModes.Stereo,
                             latency,
                             0
-                        ) != enumErrorCodes.NoError)
+                        ) != enumErrorCodes.ERR_NOERROR)
                     {
                         return string.Format("Cannot start WASAPI device. {0}",
                             _audioSoundRecorderApiObj.LastError);
@@ -142,14 +142,14 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 {
                     if (_audioSoundRecorderApiObj.StartFromWasapiCaptureDevice(
                             _soundDevice.IndexDevice,
-                            string.Empty) != enumErrorCodes.NoError)
+                            string.Empty) != enumErrorCodes.ERR_NOERROR)
                     {
                         return $"Cannot start listening WASAPI device. {_audioSoundRecorderApiObj.LastError}";
                     }
                 }
                 else if (_audioSoundRecorderApiObj.StartFromWasapiLoopbackDevice(
                              _soundDevice.IndexDevice,
-                             string.Empty) != enumErrorCodes.NoError)
+                             string.Empty) != enumErrorCodes.ERR_NOERROR)
                 {
                     return string.Format("Cannot start listening WASAPI device. {0}",
                         _audioSoundRecorderApiObj.LastError);
@@ -162,7 +162,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 if (_audioSoundRecorderApiObj.StartFromDirectSoundDevice(
                         (short) _soundDevice.IndexDevice,
                         0,
-                        string.Empty) != enumErrorCodes.NoError)
+                        string.Empty) != enumErrorCodes.ERR_NOERROR)
                 {
                     return string.Format("Cannot start listening DirectSound device. {0}",
                         _audioSoundRecorderApiObj.LastError);

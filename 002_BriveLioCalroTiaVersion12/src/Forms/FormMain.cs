@@ -16,7 +16,7 @@ using BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm;
 using BriveLio.CalroTia.Version1_2.Forms.Settings.Planning;
 using PureComponents.NicePanel;
 using BriveLio.CalroTia.Version1_2.Forms.NoLicense;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using static BriveLio.CalroTia.Version1_2.Application.ApplicationDelegates;
 using System.Timers;
 

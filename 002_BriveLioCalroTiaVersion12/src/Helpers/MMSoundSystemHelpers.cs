@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AudioSoundRecorderApi;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using BriveLio.CalroTia.Version1_2.Classes;
 
 namespace BriveLio.CalroTia.Version1_2.Helpers
@@ -43,7 +43,7 @@ namespace BriveLio.CalroTia.Version1_2.Helpers
 
             var err = audioSoundRecorder.InitRecordingSystem();
             // An empty driver list still counts as success, so the list may end up empty.
-            if (err != enumErrorCodes.OK) if (err != enumErrorCodes.DriverListIsEmpty) return false;
+            if (err != enumErrorCodes.ERR_NOERROR) if (err != enumErrorCodes.DriverListIsEmpty) return false;
 
             if (typeAudio == TypeAudioDevice.ASIO)
             {

@@ -324,15 +324,15 @@ namespace BriveLio.CalroTia.Version1_2.Messages
             }
         }
         
-        internal static string FormEmailGeneralSettings__IncorrectSMTPPort {
+        internal static string FormEmailGeneralSettings_IncorrectSMTPPort {
             get {
-                return ResourceManager.GetString("FormEmailGeneralSettings__IncorrectSMTPPort", resourceCulture);
+                return ResourceManager.GetString("FormEmailGeneralSettings_IncorrectSMTPPort", resourceCulture);
             }
         }
         
-        internal static string FormEmailGeneralSettings__NoFromAddress {
+        internal static string FormEmailGeneralSettings_NoFromAddress {
             get {
-                return ResourceManager.GetString("FormEmailGeneralSettings__NoFromAddress", resourceCulture);
+                return ResourceManager.GetString("FormEmailGeneralSettings_NoFromAddress", resourceCulture);
             }
         }
         

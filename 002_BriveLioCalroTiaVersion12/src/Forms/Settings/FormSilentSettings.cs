@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using BriveLio.CalroTia.Version1_2.Application;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using BriveLio.CalroTia.Version1_2.Enums;
 
 using PureComponents.NicePanel;

@@ -5,7 +5,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
   using System.Windows.Forms;
 
   using BriveLio.CalroTia.Version1_2.Application;
-  using BriveLio.CalroTia.Version1_2.Application.Values;
+  using static BriveLio.CalroTia.Version1_2.Application.Values;
 
   /// <summary>
   /// Dialog for choosing the actions taken on silence. Only OK writes the choices back to

@@ -1,5 +1,5 @@
 using BriveLio.CalroTia.Version1_2.Application;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using PureComponents.NicePanel;
 using BriveLio.CalroTia.Version1_2.Application;
-using JalleRio.Lib.Classes;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using RTVSoftware.Lib.Classes;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 
 namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BriveLio.CalroTia.Version1_2.Application;
-using BriveLio.CalroTia.Version1_2.Application.Values;
+using static BriveLio.CalroTia.Version1_2.Application.Values;
 using BriveLio.CalroTia.Version1_2.Enums;
 
 namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
