@@ -36,9 +36,9 @@ namespace BriveLio.CalroTia.Version1_2
           if (Arg.StartsWith("/config:"))
           {
             // Split into at most two parts so that a path with a drive letter keeps its colon,
-            // e.g. "/config:c:\a.xml" gives "c:\a.xml". The whole argument is lower-cased first,
-            // so the path is too.
-            string[] ConfigParm = Arg.Split(new[] { ':' }, 2);
+            // e.g. "/config:c:\a.xml" gives "c:\a.xml". The path is taken from the argument as
+            // given, so it keeps its case.
+            string[] ConfigParm = LCommandArg.Split(new[] { ':' }, 2);
             if (ConfigParm.Length == 2)
             {
               Application.Values.UserConfigurationFile = ConfigParm[1].ToString();

@@ -21,7 +21,7 @@ namespace MenuControls
         public bool Enabled { get; set; } = true;
         public FlatMenuItemList MenuItems { get; } = new FlatMenuItemList();
         public event EventHandler Click;
-        internal void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
+        public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
     }
 
     public class FlatMenuItemList : List<FlatMenuItem>

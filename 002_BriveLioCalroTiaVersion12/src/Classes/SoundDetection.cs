@@ -583,7 +583,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 return;
             }
 
-            LabelStatus.Text = LanguageMessages.GetString("FormMain_DetectionActive");
+            LabelStatus.Text = LanguageMessages.GetString(pBusy ? "FormMain_DetectionActive" : "FormMain_DetectionDeactive");
 
             var detectednext = string.Empty;
 

@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using BriveLio.CalroTia.Version1_2;
+using BriveLio.CalroTia.Version1_2.Application;
+using BriveLio.CalroTia.Version1_2.License;
+using Xunit;
+
+namespace Tests
+{
+    // Runs 002 as Program.Main joins it: settings, messages and the licence check first, then WinForms on an STA thread.
+    static class App
+    {
+        // Program.Main's steps before the main window: settings file, runtime values, messages, licence check.
+        public static void Start()
+        {
+            Values.UserConfigurationFile = Path.Combine(Path.GetTempPath(), "settings" + Guid.NewGuid().ToString("N") + ".xml");
+            Values.UserSettingsVars = new UserSettings();
+            Values.RunTimeVars = new Runtime();
+            LanguageMessages.ResLanguage = new ResourceManager("BriveLio.CalroTia.Version1_2.Messages.Messages", typeof(MainEntry).Assembly);
+            Assert.True(new LicenseControl().CheckLicenseOnStartup(out _));
+            Assert.True(ReadAssemblyInfo.IsTrial);
+        }
+
+        // Runs the action on a new STA thread, as WinForms needs, and rethrows what it threw.
+        public static void OnUiThread(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        // Pumps the message loop until the condition holds; false when the time runs out.
+        public static bool PumpUntil(Func<bool> condition, int milliseconds = 5000)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.ElapsedMilliseconds > milliseconds) return false;
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        public static void Pump(int milliseconds) => PumpUntil(() => false, milliseconds);
+
+        public static T Get<T>(object target, string field) =>
+            (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+        public static T Open<T>() where T : Form => System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BriveLio.CalroTia.Version1_2;
+using BriveLio.CalroTia.Version1_2.Application;
+using BriveLio.CalroTia.Version1_2.Forms;
+using BriveLio.CalroTia.Version1_2.Forms.NoLicense;
+using Xunit;
+
+namespace Tests
+{
+    // Job 1 and 7: the program's own start, Program.Main, with its arguments; settings saved on exit.
+    public class StartTests
+    {
+        // Runs Program.Main; onIdle sees each window as it opens and closes it. Any other window (an error report) fails the test.
+        static void RunMain(string[] args, Func<Form, bool> onIdle)
+        {
+            string unexpected = null;
+            App.OnUiThread(() =>
+            {
+                EventHandler idle = (s, e) =>
+                {
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Visible && (onIdle(f) || f.GetType().Assembly != typeof(MainEntry).Assembly))
+                        {
+                            unexpected = unexpected ?? (f.GetType().Assembly != typeof(MainEntry).Assembly ? f.Text + f.Controls.OfType<TextBox>().Select(t => t.Text).FirstOrDefault() : null);
+                            f.Close();
+                        }
+                };
+                System.Windows.Forms.Application.Idle += idle;
+                try { MainEntry.Main(args); }
+                finally { System.Windows.Forms.Application.Idle -= idle; }
+            });
+            Assert.Null(unexpected);
+        }
+
+        [Fact]
+        public void StartsAsTrialShowsTheMainWindowAndSavesTheSettingsOnExit()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "Start" + Guid.NewGuid().ToString("N"), "User Settings.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(config));
+            bool sawTrialNotice = false, sawLanguageChoice = false;
+            string device = null, countdown = null, status = null;
+
+            RunMain(new[] { "/config:" + config }, f =>
+            {
+                if (f is FormLanguage) { sawLanguageChoice = true; return true; }
+                if (f is FormNoLicense) { sawTrialNotice = true; return true; }
+                if (!(f is FormMain) || App.Get<Control>(f, "DigitalLED").Text == "") return false;
+                device = App.Get<Label>(f, "LabelSoundcardText").Text;
+                countdown = App.Get<Control>(f, "DigitalLED").Text;
+                status = App.Get<Label>(f, "LabelStatusText").Text;
+                return true;
+            });
+
+            Assert.True(sawLanguageChoice);
+            Assert.True(sawTrialNotice);
+            Assert.True(ReadAssemblyInfo.IsTrial);
+            Assert.Equal("Stand-in Line In", device);
+            Assert.Equal(TimeSpan.FromMilliseconds(Values.UserSettingsVars.MaxMsOfSilent).ToString(@"mm\:ss"), countdown);
+            Assert.Equal(LanguageMessages.GetString("FormMain_DetectionDeactive"), status);
+            Assert.True(File.Exists(config));
+            Assert.False(Values.UserSettingsVars.LanguageAsk);
+
+            // Next start: the saved settings are loaded; /lang: overrides the language.
+            Values.UserSettingsVars = null;
+            sawLanguageChoice = false;
+            RunMain(new[] { "/config:" + config, "/lang:nl" }, f => { sawLanguageChoice |= f is FormLanguage; return true; });
+            Assert.False(sawLanguageChoice);
+            Assert.Equal("nl", Values.UserSettingsVars.Language);
+            Assert.Equal("Stand-in Line In", Values.UserSettingsVars.SoundDeviceInput);
+        }
+    }
+}
