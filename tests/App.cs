@@ -12,6 +12,8 @@ using BriveLio.CalroTia.Version1_2.Application;
 using BriveLio.CalroTia.Version1_2.License;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // Runs 002 as Program.Main joins it: settings, messages and the licence check first, then WinForms on an STA thread.
@@ -23,19 +25,30 @@ namespace Tests
             Values.UserConfigurationFile = Path.Combine(Path.GetTempPath(), "settings" + Guid.NewGuid().ToString("N") + ".xml");
             Values.UserSettingsVars = new UserSettings();
             Values.RunTimeVars = new Runtime();
+            Values.UserSettingsVars.Language = Thread.CurrentThread.CurrentUICulture.Name;
             LanguageMessages.ResLanguage = new ResourceManager("BriveLio.CalroTia.Version1_2.Messages.Messages", typeof(MainEntry).Assembly);
             Assert.True(new LicenseControl().CheckLicenseOnStartup(out _));
             Assert.True(ReadAssemblyInfo.IsTrial);
         }
 
-        // Runs the action on a new STA thread, as WinForms needs, and rethrows what it threw.
+        // One STA thread runs every test's windows, as in the program: Mono's WinForms ties its synchronisation
+        // context to the first thread that creates a control, so detection's awaits resume only there.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static App()
+        {
+            var thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        // Runs the action on the UI thread and rethrows what it threw.
         public static void OnUiThread(Action action)
         {
             Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            var done = new ManualResetEventSlim();
+            work.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+            done.Wait();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 

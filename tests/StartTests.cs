@@ -24,7 +24,7 @@ namespace Tests
                     foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                         if (f.Visible && (onIdle(f) || f.GetType().Assembly != typeof(MainEntry).Assembly))
                         {
-                            unexpected = unexpected ?? (f.GetType().Assembly != typeof(MainEntry).Assembly ? f.Text + f.Controls.OfType<TextBox>().Select(t => t.Text).FirstOrDefault() : null);
+                            unexpected = unexpected ?? (f.GetType().Assembly != typeof(MainEntry).Assembly ? f.Text + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) : null);
                             f.Close();
                         }
                 };

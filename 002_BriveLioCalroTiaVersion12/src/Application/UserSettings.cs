@@ -102,7 +102,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
         public bool SMSBySilence { get => _SMSBySilence; set => _SMSBySilence = value; }
         public bool ApiCallBySilence { get => _apiCallBySilence; set => _apiCallBySilence = value; }
         public ArrayList SMSTelephoneNumbers { get => _SMSTelephoneNumbers; set => _SMSTelephoneNumbers = value; }
-        public string MessageBirdApiToken { get; set; }
+        public string MessageBirdApiToken { get; set; } = "";
         public bool SMSByModulation { get => _SMSByModulation; set => _SMSByModulation = value; }
         public bool ApiCallByModulation { get => _apiCallByModulation; set => _apiCallByModulation = value; }
         public bool EmailBySilence { get => _EmailBySilence; set => _EmailBySilence = value; }
