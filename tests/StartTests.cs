@@ -22,9 +22,10 @@ namespace Tests
                 EventHandler idle = (s, e) =>
                 {
                     foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && (onIdle(f) || f.GetType().Assembly != typeof(MainEntry).Assembly))
+                        if (f.Visible && onIdle(f)) f.Close();
+                        else if (f.Visible && f.GetType().Assembly != typeof(MainEntry).Assembly)
                         {
-                            unexpected = unexpected ?? (f.GetType().Assembly != typeof(MainEntry).Assembly ? f.Text + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) : null);
+                            unexpected = unexpected ?? f.Text + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
                             f.Close();
                         }
                 };
@@ -63,11 +64,21 @@ namespace Tests
             Assert.True(File.Exists(config));
             Assert.False(Values.UserSettingsVars.LanguageAsk);
 
-            // Next start: the saved settings are loaded; /lang: overrides the language.
+            // Next start: the saved settings are loaded; /lang: overrides the language. Closing while detecting asks first.
             Values.UserSettingsVars = null;
             sawLanguageChoice = false;
-            RunMain(new[] { "/config:" + config, "/lang:nl" }, f => { sawLanguageChoice |= f is FormLanguage; return true; });
+            bool asked = false;
+            RunMain(new[] { "/config:" + config, "/lang:nl" }, f =>
+            {
+                sawLanguageChoice |= f is FormLanguage;
+                if (f.GetType().Assembly == typeof(Form).Assembly) return asked = true;
+                if (!(f is FormMain)) return true;
+                if (App.Get<BriveLio.CalroTia.Version1_2.Classes.SoundDetection>(f, "pSoundDetectionMain").Busy) return true;
+                App.Get<MenuControls.FlatMenuBar>(f, "MainMenuBar").MenuItems.GetAt(0).MenuItems.GetAt(0).PerformClick();
+                return false;
+            });
             Assert.False(sawLanguageChoice);
+            Assert.True(asked);
             Assert.Equal("nl", Values.UserSettingsVars.Language);
             Assert.Equal("Stand-in Line In", Values.UserSettingsVars.SoundDeviceInput);
         }
