@@ -197,6 +197,7 @@ namespace Tests
                 Assert.StartsWith(LanguageMessages.GetString("Detection_WhenNotDetect"), App.Get<Label>(main, "LabelStatusText2").Text);
                 Assert.True(App.PumpUntil(() => !Detection.Alarm, 4000));
                 Assert.True(Listed("AlarmNoMdoulation_ModulationBackByPlanning"));
+                Assert.DoesNotContain(AlarmLines, l => l.Contains(LanguageMessages.GetString("AlarmNoModulation_TotalTimeOfSilence")) && l.EndsWith(" 00s"));
                 Assert.True(App.PumpUntil(() => App.Get<Label>(main, "LabelStatusText").Text == LanguageMessages.GetString("Detection_NotDetectionInPlanning")));
                 Assert.Equal(Color.Yellow, Lamp);
                 Assert.StartsWith(LanguageMessages.GetString("Detection_WhenDetect"), App.Get<Label>(main, "LabelStatusText2").Text);

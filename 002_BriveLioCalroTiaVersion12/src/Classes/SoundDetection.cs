@@ -422,6 +422,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 // SoundBack(true), so it is not left open.
                 if (pAlarm)
                 {
+                    RunTimeVars.SilencePeriod = pCurrentDatTime - RunTimeVars.SilenceSince;
                     SoundBack(true);
                 }
 
