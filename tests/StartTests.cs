@@ -13,25 +13,30 @@ namespace Tests
     // Job 1 and 7: the program's own start, Program.Main, with its arguments; settings saved on exit.
     public class StartTests
     {
-        // Runs Program.Main; onIdle sees each window as it opens and closes it. Any other window (an error report) fails the test.
-        static void RunMain(string[] args, Func<Form, bool> onIdle)
+        // Runs Program.Main; onPoll sees each window as it opens and closes it. Any other window (an error report) fails the test.
+        static void RunMain(string[] args, Func<Form, bool> onPoll)
         {
             string unexpected = null;
             App.OnUiThread(() =>
             {
-                EventHandler idle = (s, e) =>
+                var poll = new Timer { Interval = 50 };
+                var closing = new System.Collections.Generic.HashSet<Form>();
+                // Each window is closed once, after the tick: closing may open a question that the next ticks answer.
+                Action<Form> close = f => { if (closing.Add(f)) f.BeginInvoke(new Action(f.Close)); };
+                poll.Tick += (s, e) =>
                 {
                     foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && onIdle(f)) f.Close();
-                        else if (f.Visible && f.GetType().Assembly != typeof(MainEntry).Assembly)
+                        if (!f.Visible || closing.Contains(f)) continue;
+                        else if (onPoll(f)) close(f);
+                        else if (f.GetType().Assembly != typeof(MainEntry).Assembly)
                         {
                             unexpected = unexpected ?? f.Text + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
-                            f.Close();
+                            close(f);
                         }
                 };
-                System.Windows.Forms.Application.Idle += idle;
+                poll.Start();
                 try { MainEntry.Main(args); }
-                finally { System.Windows.Forms.Application.Idle -= idle; }
+                finally { poll.Dispose(); }
             });
             Assert.Null(unexpected);
         }

@@ -18,13 +18,24 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
         private Button ButtonContinue;
 
         public FormNoLicense()
+            : this("Trial version", "Continue",
+                "This copy of {0} is not licensed and runs as a trial version." + Environment.NewLine + Environment.NewLine +
+                "In the trial version detection stops after {1} minutes and is not started automatically when the program starts.")
+        {
+        }
+
+        /// <summary>
+        /// The notice text gets the program's title as {0} and the trial's detection minutes as
+        /// {1}; the product id follows it.
+        /// </summary>
+        protected FormNoLicense(string header, string button, string notice)
         {
             this.InitializeComponent();
 
+            this.NicePanel.HeaderText = this.Text = header;
+            this.ButtonContinue.Text = button;
             this.LabelInfo.Text = string.Format(
-                "This copy of {0} is not licensed and runs as a trial version." + Environment.NewLine + Environment.NewLine +
-                "In the trial version detection stops after {1} minutes and is not started automatically when the program starts." + Environment.NewLine + Environment.NewLine +
-                "Product ID: {2}",
+                notice + Environment.NewLine + Environment.NewLine + "Product ID: {2}",
                 ReadAssemblyInfo.AssemblyTitle, (int)RunTimeVars.WithoutLicensingDurationDetection.TotalMinutes, ReadAssemblyInfo.ProductID);
         }
 

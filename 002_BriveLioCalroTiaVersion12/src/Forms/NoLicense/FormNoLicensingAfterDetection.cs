@@ -1,150 +1,19 @@
 using System;
-using System.Windows.Forms;
-
-using BriveLio.CalroTia.Version1_2.Application;
-using static BriveLio.CalroTia.Version1_2.Application.Values;
 
 namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
 {
     /// <summary>
     /// Shown when the trial's detection time is used up; detection has been stopped by then.
     /// </summary>
-    public class FormNoLicensingAfterDetection : Form
+    public class FormNoLicensingAfterDetection : FormNoLicense
     {
-        private System.ComponentModel.Container components = null;
-        private PureComponents.NicePanel.NicePanel NicePanel;
-        private Label LabelInfo;
-        private Button ButtonOrderLicense;
-        private Button ButtonOK;
-
         public FormNoLicensingAfterDetection()
-        {
-            this.InitializeComponent();
-
-            this.LabelInfo.Text = string.Format(
+            : base("Trial time used up", "OK",
                 "The trial version of {0} detects for {1} minutes. This time is used up and detection has been stopped." + Environment.NewLine + Environment.NewLine +
-                "Restart the program to detect again, or order a licence." + Environment.NewLine + Environment.NewLine +
-                "Product ID: {2}",
-                ReadAssemblyInfo.AssemblyTitle, (int)RunTimeVars.WithoutLicensingDurationDetection.TotalMinutes, ReadAssemblyInfo.ProductID);
-        }
-
-        protected override void Dispose(bool disposing)
+                "Restart the program to detect again, or order a licence.")
         {
-            if (disposing)
-            {
-                if (this.components != null)
-                {
-                    this.components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.NicePanel = new PureComponents.NicePanel.NicePanel();
-            this.LabelInfo = new System.Windows.Forms.Label();
-            this.ButtonOrderLicense = new System.Windows.Forms.Button();
-            this.ButtonOK = new System.Windows.Forms.Button();
-            this.NicePanel.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // NicePanel
-            // 
-            this.NicePanel.BackColor = System.Drawing.Color.Transparent;
-            this.NicePanel.CloseButton = true;
-            this.NicePanel.CollapseButton = false;
-            this.NicePanel.ContainerImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
-            this.NicePanel.ContainerImage.Image = null;
-            this.NicePanel.ContextMenuButton = false;
-            this.NicePanel.Controls.Add(this.LabelInfo);
-            this.NicePanel.Controls.Add(this.ButtonOrderLicense);
-            this.NicePanel.Controls.Add(this.ButtonOK);
-            this.NicePanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.NicePanel.FooterImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
-            this.NicePanel.FooterImage.Image = null;
-            this.NicePanel.FooterText = "";
-            this.NicePanel.FooterVisible = false;
-            this.NicePanel.ForeColor = System.Drawing.Color.Black;
-            this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
-            this.NicePanel.HeaderImage.Image = null;
-            this.NicePanel.HeaderText = "Trial time used up";
-            this.NicePanel.IsExpanded = true;
-            this.NicePanel.Location = new System.Drawing.Point(0, 0);
-            this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
-            this.NicePanel.Name = "NicePanel";
-            this.NicePanel.OriginalFooterVisible = false;
-            this.NicePanel.OriginalHeight = 0;
-            this.NicePanel.Resizable = false;
-            this.NicePanel.Size = new System.Drawing.Size(420, 240);
-            this.NicePanel.Style.ContainerStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(142)))), ((int)(((byte)(179)))), ((int)(((byte)(231)))));
-            this.NicePanel.Style.ContainerStyle.BaseColor = System.Drawing.Color.Transparent;
-            this.NicePanel.Style.ContainerStyle.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(1)))), ((int)(((byte)(45)))), ((int)(((byte)(150)))));
-            this.NicePanel.Style.ContainerStyle.BorderStyle = PureComponents.NicePanel.BorderStyle.RoundRaised;
-            this.NicePanel.Style.ContainerStyle.CaptionAlign = PureComponents.NicePanel.CaptionAlign.Bottom;
-            this.NicePanel.Style.ContainerStyle.FadeColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(232)))), ((int)(((byte)(252)))));
-            this.NicePanel.Style.ContainerStyle.FillStyle = PureComponents.NicePanel.FillStyle.DiagonalForward;
-            this.NicePanel.Style.ContainerStyle.ForeColor = System.Drawing.Color.Black;
-            this.NicePanel.Style.ContainerStyle.Shape = PureComponents.NicePanel.Shape.Rectangular;
-            this.NicePanel.Style.HeaderStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(145)))), ((int)(((byte)(215)))));
-            this.NicePanel.Style.HeaderStyle.ButtonColor = System.Drawing.Color.FromArgb(((int)(((byte)(172)))), ((int)(((byte)(191)))), ((int)(((byte)(227)))));
-            this.NicePanel.Style.HeaderStyle.FadeColor = System.Drawing.Color.FromArgb(((int)(((byte)(9)))), ((int)(((byte)(42)))), ((int)(((byte)(127)))));
-            this.NicePanel.Style.HeaderStyle.FillStyle = PureComponents.NicePanel.FillStyle.GradientHorizontal;
-            this.NicePanel.Style.HeaderStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-            this.NicePanel.Style.HeaderStyle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(215)))), ((int)(((byte)(230)))), ((int)(((byte)(251)))));
-            this.NicePanel.Style.HeaderStyle.Size = PureComponents.NicePanel.PanelHeaderSize.Large;
-            // 
-            // LabelInfo
-            // 
-            this.LabelInfo.BackColor = System.Drawing.Color.Transparent;
-            this.LabelInfo.Location = new System.Drawing.Point(20, 45);
-            this.LabelInfo.Name = "LabelInfo";
-            this.LabelInfo.Size = new System.Drawing.Size(380, 130);
-            this.LabelInfo.TabIndex = 0;
-            // 
-            // ButtonOrderLicense
-            // 
-            this.ButtonOrderLicense.BackColor = System.Drawing.SystemColors.Control;
-            this.ButtonOrderLicense.Location = new System.Drawing.Point(20, 193);
-            this.ButtonOrderLicense.Name = "ButtonOrderLicense";
-            this.ButtonOrderLicense.Size = new System.Drawing.Size(160, 28);
-            this.ButtonOrderLicense.TabIndex = 1;
-            this.ButtonOrderLicense.Text = "Order a licence";
-            this.ButtonOrderLicense.UseVisualStyleBackColor = false;
-            this.ButtonOrderLicense.Click += new System.EventHandler(this.ButtonOrderLicense_Click);
-            // 
-            // ButtonOK
-            // 
-            this.ButtonOK.BackColor = System.Drawing.SystemColors.Control;
-            this.ButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.ButtonOK.Location = new System.Drawing.Point(290, 193);
-            this.ButtonOK.Name = "ButtonOK";
-            this.ButtonOK.Size = new System.Drawing.Size(110, 28);
-            this.ButtonOK.TabIndex = 2;
-            this.ButtonOK.Text = "OK";
-            this.ButtonOK.UseVisualStyleBackColor = false;
-            // 
-            // FormNoLicensingAfterDetection
-            // 
-            this.AcceptButton = this.ButtonOK;
-            this.CancelButton = this.ButtonOK;
-            this.ClientSize = new System.Drawing.Size(420, 240);
-            this.Controls.Add(this.NicePanel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormNoLicensingAfterDetection";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Trial time used up";
             // Opened from the trial timer's thread without an owner, so it is kept on top.
             this.TopMost = true;
-            this.NicePanel.ResumeLayout(false);
-            this.ResumeLayout(false);
-        }
-
-        private void ButtonOrderLicense_Click(object sender, EventArgs e)
-        {
-            ApplicationMethods.GoToWebsiteForLicense();
         }
     }
 }
