@@ -555,7 +555,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                     .OrderBy(a => a.startstoptime)
                     .ToList();
 
-            if (pNotDetectionBecauseOfPlanning)
+            if (pBusy && pNotDetectionBecauseOfPlanning)
             {
                 LabelStatus.Text = LanguageMessages.GetString("Detection_NotDetectionInPlanning");
 

@@ -806,8 +806,9 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             {
                 f.StartPosition = FormStartPosition.CenterParent;
                 f.ShowDialog(this);
-                // Refreshes whatever the dialog result is, because the schedule may change even
-                // when the dialog is closed.
+                // Reloads and refreshes whatever the dialog result is, because the schedule may
+                // change even when the dialog is closed.
+                pSoundDetectionMain.ResetCounters();
                 RefreshShowControls();
             }
         }

@@ -492,7 +492,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings {
 			if (NumericUpDownSilenceMinutes.Value == decimal.Zero && NumericUpDownSilenceSeconds.Value == decimal.Zero) {
 				MessageBox.Show(
 					this,
-					LanguageMessages.GetString("SilentSettings_ModDetToLow"),
+					LanguageMessages.GetString("SilentSettings_SilenceTimeIsZero"),
 					LanguageMessages.GetString("Main_Warning"),
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Information
@@ -500,7 +500,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings {
 			} else if (NumericUpDownModulationDetected.Value == decimal.Zero) {
 				MessageBox.Show(
 					this,
-					LanguageMessages.GetString("SilentSettings_DbWrong"),
+					LanguageMessages.GetString("SilentSettings_ModDetToLow"),
 					LanguageMessages.GetString("Main_Warning"),
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Information

@@ -40,9 +40,9 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.InitializeComponent();
 
       // Each assignment raises the CheckedChanged handler wired in InitializeComponent if the
-      // value changes, so the dependent controls follow the loaded values. Email must be set
-      // before EmailRepeat, because the repeat handler reads the Enabled state that the email
-      // handler sets.
+      // value changes; the calls after them set the dependent controls for values that match the
+      // designer default. Email must be set before EmailRepeat, because the repeat handler reads
+      // the Enabled state that the email handler sets.
       this.CheckBoxSMS.Checked = UserSettingsVars.SMSBySilence;
       this.CheckBoxEmail.Checked = UserSettingsVars.EmailBySilence;
       this.CheckBoxEmailRepeat.Checked = UserSettingsVars.EmailRepeatSending;
@@ -54,6 +54,10 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.TextBoxRun.Text = UserSettingsVars.RunProgramBySilence;
       this.TextBoxRunParameters.Text = UserSettingsVars.RunProgramBySilenceArgs;
       this.checkBoxApiCalls.Checked = UserSettingsVars.ApiCallBySilence;
+      this.CheckBoxSMS_CheckedChanged(null, null);
+      this.CheckBoxEmail_CheckedChanged(null, null);
+      this.CheckBoxRun_CheckedChanged(null, null);
+      this.checkBoxApiCalls_CheckedChanged(null, null);
     }
 
     protected override void Dispose(bool disposing)

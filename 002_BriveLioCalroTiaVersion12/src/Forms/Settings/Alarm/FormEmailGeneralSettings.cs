@@ -63,8 +63,9 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 			this.TextBoxSMTPPassword.Text = UserSettingsVars.EmailSMTPPassword;
 			this.checkBoxSsl.Checked = UserSettingsVars.EmailSMTPSsl;
 			this.textBox1.Text = UserSettingsVars.EmailAddressFrom;
-			mEmails = UserSettingsVars.EmailAddresses;
+			mEmails = new ArrayList(UserSettingsVars.EmailAddresses);
 			RefreshEmails();
+			CheckBoxSMTPAutorisation_CheckedChanged(null, null);
 		}
 
 		#region Dispose
@@ -157,7 +158,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 			headerImage4.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
 			headerImage4.Image = null;
 			this.NicePanel.HeaderImage = headerImage4;
-			this.NicePanel.HeaderText = "SMS (Short Message Services)";
+			this.NicePanel.HeaderText = "E-mail settings";
 			this.NicePanel.IsExpanded = true;
 			this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.TitleBar;
 			this.NicePanel.Name = "NicePanel";
