@@ -67,6 +67,24 @@ namespace Tests
 
         public static void Pump(int milliseconds) => PumpUntil(() => false, milliseconds);
 
+        // FormMain as Program.Main shows it, placed away from the pointer: Mono hands late pointer moves to a closed window.
+        public static BriveLio.CalroTia.Version1_2.Forms.FormMain ShowMain()
+        {
+            var main = new BriveLio.CalroTia.Version1_2.Forms.FormMain { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) };
+            main.Show();
+            Assert.True(PumpUntil(() => Get<Control>(main, "DigitalLED").Text != ""));
+            return main;
+        }
+
+        // Closes a window once the messages already sent to it are handled.
+        public static void Close(Form form)
+        {
+            form.Hide();
+            Pump(50);
+            form.Close();
+            Pump(50);
+        }
+
         public static T Get<T>(object target, string field) =>
             (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 

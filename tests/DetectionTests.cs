@@ -35,9 +35,7 @@ namespace Tests
             UserSettingsVars.MinMsByModulation = 100;
             UserSettingsVars.DbSilent = -40;
             settings?.Invoke(UserSettingsVars);
-            main = new FormMain();
-            main.Show();
-            Assert.True(App.PumpUntil(() => App.Get<Control>(main, "DigitalLED").Text != ""));
+            main = App.ShowMain();
         }
 
         void Menu(int top, int item) => App.Get<FlatMenuBar>(main, "MainMenuBar").MenuItems.GetAt(top).MenuItems.GetAt(item).PerformClick();
@@ -48,7 +46,7 @@ namespace Tests
             if (main == null || main.IsDisposed) return;
             Menu(0, 1);
             AlarmWindow.Dispose();
-            main.Close();
+            App.Close(main);
         });
 
         [Fact]
