@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -35,8 +36,18 @@ namespace Tests
         // context to the first thread that creates a control, so detection's awaits resume only there.
         static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
 
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XWarpPointer(IntPtr display, IntPtr source, IntPtr target, int sourceX, int sourceY, uint width, uint height, int x, int y);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
         static App()
         {
+            // The pointer goes to the screen's corner, away from every window: Mono hands late pointer moves to closed windows.
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XWarpPointer(display, IntPtr.Zero, XDefaultRootWindow(display), 0, 0, 0, 0, 1279, 1023);
+            XCloseDisplay(display);
+
             var thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -67,7 +78,7 @@ namespace Tests
 
         public static void Pump(int milliseconds) => PumpUntil(() => false, milliseconds);
 
-        // FormMain as Program.Main shows it, placed away from the pointer: Mono hands late pointer moves to a closed window.
+        // FormMain as Program.Main shows it, in the screen's other corner.
         public static BriveLio.CalroTia.Version1_2.Forms.FormMain ShowMain()
         {
             var main = new BriveLio.CalroTia.Version1_2.Forms.FormMain { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) };
