@@ -46,6 +46,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TextGettersComeBackWithoutTheBufferTail()
+        {
+            var recorder = Recorder(enumDriverTypes.DirectSound);
+            Assert.Equal("", recorder.EncodeFormats.MP3.GetEncodeModeDesc(0));
+            Assert.Equal("", recorder.EncodeFormats.WMA.GetEncodeModeDesc(0));
+            Assert.Equal("", recorder.EncodeFormats.ACM.GetCodecDesc(0));
+            Assert.Equal("", recorder.RecordedSound.DurationStringGet(true, true, ":", ".", 3));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, recorder.PositionMarkerAdd(7, "Intro"));
+            Assert.Equal("Intro", recorder.PositionMarkerDescGet(7));
+        }
+
+        [Fact]
         public void SecondInitialisationAnswersAlreadyInitialized()
         {
             var recorder = Recorder(enumDriverTypes.DirectSound);

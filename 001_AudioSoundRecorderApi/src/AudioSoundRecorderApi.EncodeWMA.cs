@@ -166,9 +166,9 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string s = new string(achBuffer);
-                // Trim with no arguments removes whitespace only, so trailing '\0' characters can
-                // stay in the returned string.
-                return s.Trim();
+                // Trim with no arguments removes whitespace only, so the trailing '\0' characters
+                // are cut with TrimEnd first.
+                return s.TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -384,7 +384,7 @@ namespace AudioSoundRecorderApi
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string s = new string(achBuffer);
-                return s.Trim();
+                return s.TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -417,7 +417,7 @@ namespace AudioSoundRecorderApi
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string s = new string(achBuffer);
-                return s.Trim();
+                return s.TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;

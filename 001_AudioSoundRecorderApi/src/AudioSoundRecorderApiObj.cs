@@ -1538,7 +1538,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -1896,7 +1896,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {
@@ -2084,7 +2084,7 @@ namespace AudioSoundRecorderApi
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string( tChars ).Trim();
+                return new string( tChars ).TrimEnd( '\0' ).Trim();
             }
             else
             {

@@ -107,10 +107,10 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                // The string keeps all 1024 chars; Trim strips trailing whitespace and NUL
-                // padding, since Trim removes '\0' as whitespace in .NET 4.0.
+                // The string keeps all 1024 chars; TrimEnd('\0') strips the NUL padding, which
+                // Trim keeps ('\0' is no whitespace), and Trim then the whitespace.
                 string strDesc = new String(cDesc);
-                return strDesc.Trim();
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             // On failure an empty string is returned and the error is left in m_errorLast for the

@@ -92,9 +92,9 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                // Trim removes the unused NUL padding of the 1024-char buffer.
+                // TrimEnd('\0') removes the unused NUL padding of the 1024-char buffer.
                 string strDesc = new String(cDesc);
-                return strDesc.Trim();
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

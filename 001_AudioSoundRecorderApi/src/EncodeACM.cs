@@ -92,8 +92,8 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strDesc = new String(cDesc);
-                // Trim drops the NUL padding left in the 1024-char buffer.
-                return strDesc.Trim();
+                // TrimEnd('\0') drops the NUL padding left in the 1024-char buffer.
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";
@@ -114,7 +114,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strDesc = new String(cDesc);
-                return strDesc.Trim();
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

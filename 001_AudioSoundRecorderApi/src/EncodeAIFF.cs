@@ -61,10 +61,10 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                // Trim removes the NUL padding of the 1024-char buffer; on failure an empty string
+                // TrimEnd('\0') removes the NUL padding of the 1024-char buffer; on failure an empty string
                 // is returned.
                 string strDesc = new String(cDesc);
-                return strDesc.Trim();
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

@@ -290,9 +290,9 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strDesc = new String(cDesc);
-                // Trim removes the NUL padding of the 1024-char buffer; on failure an empty string
+                // TrimEnd('\0') removes the NUL padding of the 1024-char buffer; on failure an empty string
                 // is returned.
-                return strDesc.Trim();
+                return strDesc.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

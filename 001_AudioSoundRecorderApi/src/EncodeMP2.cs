@@ -86,8 +86,8 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // 1024 chars are passed as the buffer size. Unused slots stay '\0', which Trim removes
-            // because it counts as whitespace.
+            // 1024 chars are passed as the buffer size. Unused slots stay '\0', which TrimEnd removes
+            // (Trim alone keeps them: '\0' is no whitespace).
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(20, nEncodeModeIndex, cText, 1024);
             // Here zero means success, unlike the count methods, where only a positive value does.
@@ -95,7 +95,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             // On failure the empty string is returned and m_errorLast holds the cause.

@@ -98,7 +98,7 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // Any unfilled part of the 1024-char buffer stays '\0', which Trim strips off the
+            // Any unfilled part of the 1024-char buffer stays '\0', which TrimEnd strips off the
             // result.
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(2, nEncodeModeIndex, cText, 1024);
@@ -107,7 +107,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

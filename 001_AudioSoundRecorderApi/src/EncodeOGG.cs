@@ -95,7 +95,7 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // The buffer holds 1024 chars, and Trim removes the unused '\0' padding.
+            // The buffer holds 1024 chars, and TrimEnd removes the unused '\0' padding.
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(4, nEncodeModeIndex, cText, 1024);
             // Success is zero here. On failure the empty string is returned and the code is kept
@@ -104,7 +104,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

@@ -64,7 +64,7 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // Trim drops the '\0' padding from the unused part of the 1024-char buffer.
+            // TrimEnd drops the '\0' padding from the unused part of the 1024-char buffer.
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(18, nEncodeModeIndex, cText, 1024);
             // Success is zero. On failure the empty string is returned.
@@ -72,7 +72,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

@@ -55,7 +55,7 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // Trim strips the '\0' padding left in the 1024-char buffer.
+            // TrimEnd strips the '\0' padding left in the 1024-char buffer.
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(14, nEncodeModeIndex, cText, 1024);
             // Success is zero here. A failure gives the empty string, with the cause in
@@ -64,7 +64,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

@@ -55,7 +55,7 @@ namespace AudioSoundRecorderApi
 
         public String GetEncodeModeDesc(Int16 nEncodeModeIndex)
         {
-            // The unused part of the 1024-char buffer stays '\0', and Trim strips it.
+            // The unused part of the 1024-char buffer stays '\0', and TrimEnd strips it.
             char[] cText = new char[1024];
             int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(1, nEncodeModeIndex, cText, 1024);
             // Success is zero here. On failure the empty string is returned and m_errorLast holds
@@ -64,7 +64,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 string strRetVal = new string(cText);
-                return strRetVal.Trim();
+                return strRetVal.TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

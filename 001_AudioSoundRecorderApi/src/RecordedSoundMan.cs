@@ -391,7 +391,7 @@ namespace AudioSoundRecorderApi
                 // The first argument is the literal 0. The position is reinterpreted as UInt32,
                 // which is only reached once it is known to be non-negative.
                 this.m_recorder.DJ.GetFormattedTime(0, (UInt32)nPosition, pStr, 64, bShowHour, bShowMs);
-                return new string(pStr);
+                return new string(pStr).TrimEnd('\0');
             }
             this.m_recorder.m_errorLast = (enumErrorCodes)nPosition;
             // On error an empty string is returned and the code is left in m_errorLast.
@@ -420,7 +420,7 @@ namespace AudioSoundRecorderApi
                 // Only reached for a non-negative duration, so the UInt32 cast keeps the value.
                 this.m_recorder.DJ.GetFormattedTime(0, (UInt32)nDuration, pStr, 64, bShowHour, bShowMs);
                 string strRet = new string(pStr);
-                return strRet.Trim(); // because the method returns 32 characters always, but with empty ones if it's not used all characters available
+                return strRet.TrimEnd('\0').Trim(); // because the method returns 32 characters always, but with '\0' ones if it's not used all characters available
             }
             // On failure callers get an empty string and must read m_errorLast for the cause.
             this.m_recorder.m_errorLast = (enumErrorCodes)nDuration;
