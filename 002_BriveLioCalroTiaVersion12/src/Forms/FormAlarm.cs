@@ -110,7 +110,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             this.NicePanel.ForeColor = System.Drawing.Color.Black;
             this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
             this.NicePanel.HeaderImage.Image = null;
-            this.NicePanel.HeaderText = "Silence alarm";
+            this.NicePanel.HeaderText = LanguageMessages.GetString("FormAlarm_Title");
             this.NicePanel.IsExpanded = true;
             this.NicePanel.Location = new System.Drawing.Point(0, 0);
             this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -162,7 +162,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             this.ButtonCancelAlarm.Name = "ButtonCancelAlarm";
             this.ButtonCancelAlarm.Size = new System.Drawing.Size(150, 28);
             this.ButtonCancelAlarm.TabIndex = 1;
-            this.ButtonCancelAlarm.Text = "Cancel alarm";
+            this.ButtonCancelAlarm.Text = LanguageMessages.GetString("FormAlarm_ButtonCancelAlarm");
             this.ButtonCancelAlarm.UseVisualStyleBackColor = false;
             this.ButtonCancelAlarm.Click += new System.EventHandler(this.ButtonCancelAlarm_Click);
             // 
@@ -186,7 +186,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             this.MinimizeBox = false;
             this.Name = "FormAlarm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Silence alarm";
+            this.Text = LanguageMessages.GetString("FormAlarm_Title");
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormAlarm_FormClosing);
             this.NicePanel.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -18,9 +18,8 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
         private Button ButtonContinue;
 
         public FormNoLicense()
-            : this("Trial version", "Continue",
-                "This copy of {0} is not licensed and runs as a trial version." + Environment.NewLine + Environment.NewLine +
-                "In the trial version detection stops after {1} minutes and is not started automatically when the program starts.")
+            : this(LanguageMessages.GetString("FormNoLicense_Title"), LanguageMessages.GetString("FormNoLicense_ButtonContinue"),
+                LanguageMessages.GetString("FormNoLicense_Notice"))
         {
         }
 
@@ -35,7 +34,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
             this.NicePanel.HeaderText = this.Text = header;
             this.ButtonContinue.Text = button;
             this.LabelInfo.Text = string.Format(
-                notice + Environment.NewLine + Environment.NewLine + "Product ID: {2}",
+                notice + Environment.NewLine + Environment.NewLine + LanguageMessages.GetString("FormNoLicense_ProductID"),
                 ReadAssemblyInfo.AssemblyTitle, (int)RunTimeVars.WithoutLicensingDurationDetection.TotalMinutes, ReadAssemblyInfo.ProductID);
         }
 
@@ -79,7 +78,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
             this.NicePanel.ForeColor = System.Drawing.Color.Black;
             this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
             this.NicePanel.HeaderImage.Image = null;
-            this.NicePanel.HeaderText = "Trial version";
+            this.NicePanel.HeaderText = LanguageMessages.GetString("FormNoLicense_Title");
             this.NicePanel.IsExpanded = true;
             this.NicePanel.Location = new System.Drawing.Point(0, 0);
             this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -120,7 +119,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
             this.ButtonOrderLicense.Name = "ButtonOrderLicense";
             this.ButtonOrderLicense.Size = new System.Drawing.Size(160, 28);
             this.ButtonOrderLicense.TabIndex = 1;
-            this.ButtonOrderLicense.Text = "Order a licence";
+            this.ButtonOrderLicense.Text = LanguageMessages.GetString("FormNoLicense_ButtonOrderLicense");
             this.ButtonOrderLicense.UseVisualStyleBackColor = false;
             this.ButtonOrderLicense.Click += new System.EventHandler(this.ButtonOrderLicense_Click);
             // 
@@ -146,7 +145,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
             this.MinimizeBox = false;
             this.Name = "FormNoLicense";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Trial version";
+            this.Text = LanguageMessages.GetString("FormNoLicense_Title");
             this.NicePanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -1,4 +1,4 @@
-using System;
+using BriveLio.CalroTia.Version1_2.Application;
 
 namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
 {
@@ -8,9 +8,8 @@ namespace BriveLio.CalroTia.Version1_2.Forms.NoLicense
     public class FormNoLicensingAfterDetection : FormNoLicense
     {
         public FormNoLicensingAfterDetection()
-            : base("Trial time used up", "OK",
-                "The trial version of {0} detects for {1} minutes. This time is used up and detection has been stopped." + Environment.NewLine + Environment.NewLine +
-                "Restart the program to detect again, or order a licence.")
+            : base(LanguageMessages.GetString("FormNoLicensingAfterDetection_Title"), "OK",
+                LanguageMessages.GetString("FormNoLicensingAfterDetection_Notice"))
         {
             // Opened from the trial timer's thread without an owner, so it is kept on top.
             this.TopMost = true;

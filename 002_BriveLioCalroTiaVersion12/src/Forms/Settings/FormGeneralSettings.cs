@@ -85,7 +85,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.NicePanel.ForeColor = System.Drawing.Color.Black;
             this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
             this.NicePanel.HeaderImage.Image = null;
-            this.NicePanel.HeaderText = "General settings";
+            this.NicePanel.HeaderText = LanguageMessages.GetString("FormGeneralSettings_Title");
             this.NicePanel.IsExpanded = true;
             this.NicePanel.Location = new System.Drawing.Point(0, 0);
             this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -118,7 +118,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.CheckBoxStartDetection.Location = new System.Drawing.Point(20, 45);
             this.CheckBoxStartDetection.Name = "CheckBoxStartDetection";
             this.CheckBoxStartDetection.TabIndex = 0;
-            this.CheckBoxStartDetection.Text = "Start detection when the program starts";
+            this.CheckBoxStartDetection.Text = LanguageMessages.GetString("FormGeneralSettings_CheckBoxStartDetection");
             this.CheckBoxStartDetection.UseVisualStyleBackColor = false;
             this.CheckBoxStartDetection.CheckedChanged += new System.EventHandler(this.CheckBoxStartDetection_CheckedChanged);
             // 
@@ -129,7 +129,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.CheckBoxInNotificationArea.Location = new System.Drawing.Point(20, 72);
             this.CheckBoxInNotificationArea.Name = "CheckBoxInNotificationArea";
             this.CheckBoxInNotificationArea.TabIndex = 1;
-            this.CheckBoxInNotificationArea.Text = "Minimize to the notification area";
+            this.CheckBoxInNotificationArea.Text = LanguageMessages.GetString("FormGeneralSettings_CheckBoxInNotificationArea");
             this.CheckBoxInNotificationArea.UseVisualStyleBackColor = false;
             // 
             // CheckBoxLogfiles
@@ -139,7 +139,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.CheckBoxLogfiles.Location = new System.Drawing.Point(20, 99);
             this.CheckBoxLogfiles.Name = "CheckBoxLogfiles";
             this.CheckBoxLogfiles.TabIndex = 2;
-            this.CheckBoxLogfiles.Text = "Write log files";
+            this.CheckBoxLogfiles.Text = LanguageMessages.GetString("FormGeneralSettings_CheckBoxLogfiles");
             this.CheckBoxLogfiles.UseVisualStyleBackColor = false;
             this.CheckBoxLogfiles.CheckedChanged += new System.EventHandler(this.CheckBoxLogfiles_CheckedChanged);
             // 
@@ -150,7 +150,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.LabelLogfilesLocation.Location = new System.Drawing.Point(20, 130);
             this.LabelLogfilesLocation.Name = "LabelLogfilesLocation";
             this.LabelLogfilesLocation.TabIndex = 3;
-            this.LabelLogfilesLocation.Text = "Folder of the log files:";
+            this.LabelLogfilesLocation.Text = LanguageMessages.GetString("FormGeneralSettings_LabelLogfilesLocation");
             // 
             // TextBoxLogfilesLocation
             // 
@@ -167,7 +167,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.LinkLabelSelectLogDir.Name = "LinkLabelSelectLogDir";
             this.LinkLabelSelectLogDir.TabIndex = 5;
             this.LinkLabelSelectLogDir.TabStop = true;
-            this.LinkLabelSelectLogDir.Text = "Browse...";
+            this.LinkLabelSelectLogDir.Text = LanguageMessages.GetString("FormGeneralSettings_LinkLabelSelectLogDir");
             this.LinkLabelSelectLogDir.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelSelectLogDir_LinkClicked);
             // 
             // ButtonOK
@@ -189,7 +189,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.ButtonCancel.Name = "ButtonCancel";
             this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
             this.ButtonCancel.TabIndex = 7;
-            this.ButtonCancel.Text = "Cancel";
+            this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
             this.ButtonCancel.UseVisualStyleBackColor = false;
             this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
             // 
@@ -203,7 +203,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormGeneralSettings";
-            this.Text = "General settings";
+            this.Text = LanguageMessages.GetString("FormGeneralSettings_Title");
             this.NicePanel.ResumeLayout(false);
             this.NicePanel.PerformLayout();
             this.ResumeLayout(false);

@@ -108,7 +108,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.NicePanel.ForeColor = System.Drawing.Color.Black;
             this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
             this.NicePanel.HeaderImage.Image = null;
-            this.NicePanel.HeaderText = "Sound card";
+            this.NicePanel.HeaderText = LanguageMessages.GetString("Main_Soundcard");
             this.NicePanel.IsExpanded = true;
             this.NicePanel.Location = new System.Drawing.Point(0, 0);
             this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -141,7 +141,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.LabelDriverType.Location = new System.Drawing.Point(20, 42);
             this.LabelDriverType.Name = "LabelDriverType";
             this.LabelDriverType.TabIndex = 0;
-            this.LabelDriverType.Text = "Driver type:";
+            this.LabelDriverType.Text = LanguageMessages.GetString("FormSoundcard_LabelDriverType");
             // 
             // ComboBoxDriverType
             // 
@@ -191,7 +191,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.ButtonCancel.Name = "ButtonCancel";
             this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
             this.ButtonCancel.TabIndex = 5;
-            this.ButtonCancel.Text = "Cancel";
+            this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
             this.ButtonCancel.UseVisualStyleBackColor = false;
             this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
             // 
@@ -205,7 +205,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormSoundcard";
-            this.Text = "Sound card";
+            this.Text = LanguageMessages.GetString("Main_Soundcard");
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSoundcard_FormClosing);
             this.NicePanel.ResumeLayout(false);
             this.NicePanel.PerformLayout();

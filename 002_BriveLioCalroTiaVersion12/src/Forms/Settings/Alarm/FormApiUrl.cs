@@ -86,7 +86,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.NicePanel.ForeColor = System.Drawing.Color.Black;
       this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
       this.NicePanel.HeaderImage.Image = null;
-      this.NicePanel.HeaderText = "API call";
+      this.NicePanel.HeaderText = LanguageMessages.GetString("ApiCall_Start");
       this.NicePanel.IsExpanded = true;
       this.NicePanel.Location = new System.Drawing.Point(0, 0);
       this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -119,7 +119,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelUrl.Location = new System.Drawing.Point(20, 42);
       this.LabelUrl.Name = "LabelUrl";
       this.LabelUrl.TabIndex = 0;
-      this.LabelUrl.Text = "URL (http or https):";
+      this.LabelUrl.Text = LanguageMessages.GetString("FormApiUrl_LabelUrl");
       // 
       // TextBoxUrl
       // 
@@ -135,7 +135,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelVerb.Location = new System.Drawing.Point(20, 95);
       this.LabelVerb.Name = "LabelVerb";
       this.LabelVerb.TabIndex = 2;
-      this.LabelVerb.Text = "Method:";
+      this.LabelVerb.Text = LanguageMessages.GetString("FormApiUrl_LabelVerb");
       // 
       // ComboBoxVerb
       // 
@@ -152,7 +152,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxByAlarm.Location = new System.Drawing.Point(20, 125);
       this.CheckBoxByAlarm.Name = "CheckBoxByAlarm";
       this.CheckBoxByAlarm.TabIndex = 4;
-      this.CheckBoxByAlarm.Text = "Call on a silence alarm";
+      this.CheckBoxByAlarm.Text = LanguageMessages.GetString("FormApiUrl_CheckBoxByAlarm");
       this.CheckBoxByAlarm.UseVisualStyleBackColor = false;
       // 
       // CheckBoxByModulation
@@ -162,7 +162,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxByModulation.Location = new System.Drawing.Point(20, 150);
       this.CheckBoxByModulation.Name = "CheckBoxByModulation";
       this.CheckBoxByModulation.TabIndex = 5;
-      this.CheckBoxByModulation.Text = "Call when the sound returns";
+      this.CheckBoxByModulation.Text = LanguageMessages.GetString("FormApiUrl_CheckBoxByModulation");
       this.CheckBoxByModulation.UseVisualStyleBackColor = false;
       // 
       // ButtonOK
@@ -184,7 +184,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.ButtonCancel.Name = "ButtonCancel";
       this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
       this.ButtonCancel.TabIndex = 7;
-      this.ButtonCancel.Text = "Cancel";
+      this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
       this.ButtonCancel.UseVisualStyleBackColor = false;
       this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
       // 
@@ -198,7 +198,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Name = "FormApiUrl";
-      this.Text = "API call";
+      this.Text = LanguageMessages.GetString("ApiCall_Start");
       this.NicePanel.ResumeLayout(false);
       this.NicePanel.PerformLayout();
       this.ResumeLayout(false);

@@ -70,7 +70,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.NicePanel.ForeColor = System.Drawing.Color.Black;
       this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
       this.NicePanel.HeaderImage.Image = null;
-      this.NicePanel.HeaderText = "E-mail address";
+      this.NicePanel.HeaderText = LanguageMessages.GetString("FormEmail_Title");
       this.NicePanel.IsExpanded = true;
       this.NicePanel.Location = new System.Drawing.Point(0, 0);
       this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -103,7 +103,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelEmail.Location = new System.Drawing.Point(20, 45);
       this.LabelEmail.Name = "LabelEmail";
       this.LabelEmail.TabIndex = 0;
-      this.LabelEmail.Text = "E-mail address:";
+      this.LabelEmail.Text = LanguageMessages.GetString("FormEmail_LabelEmail");
       // 
       // TextBoxEmail
       // 
@@ -131,7 +131,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.ButtonCancel.Name = "ButtonCancel";
       this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
       this.ButtonCancel.TabIndex = 3;
-      this.ButtonCancel.Text = "Cancel";
+      this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
       this.ButtonCancel.UseVisualStyleBackColor = false;
       this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
       // 
@@ -145,7 +145,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Name = "FormEmail";
-      this.Text = "E-mail address";
+      this.Text = LanguageMessages.GetString("FormEmail_Title");
       this.NicePanel.ResumeLayout(false);
       this.NicePanel.PerformLayout();
       this.ResumeLayout(false);

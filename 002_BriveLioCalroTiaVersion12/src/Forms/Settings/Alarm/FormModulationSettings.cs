@@ -118,7 +118,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.NicePanelModulation.ForeColor = System.Drawing.Color.Black;
       this.NicePanelModulation.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
       this.NicePanelModulation.HeaderImage.Image = null;
-      this.NicePanelModulation.HeaderText = "When the sound returns";
+      this.NicePanelModulation.HeaderText = LanguageMessages.GetString("FormModulationSettings_Title");
       this.NicePanelModulation.IsExpanded = true;
       this.NicePanelModulation.Location = new System.Drawing.Point(0, 0);
       this.NicePanelModulation.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -151,7 +151,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelInfo.Name = "LabelInfo";
       this.LabelInfo.Size = new System.Drawing.Size(420, 20);
       this.LabelInfo.TabIndex = 0;
-      this.LabelInfo.Text = "Actions when the sound returns after an alarm:";
+      this.LabelInfo.Text = LanguageMessages.GetString("FormModulationSettings_LabelInfo");
       // 
       // CheckBoxSMS
       // 
@@ -160,7 +160,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxSMS.Location = new System.Drawing.Point(20, 68);
       this.CheckBoxSMS.Name = "CheckBoxSMS";
       this.CheckBoxSMS.TabIndex = 1;
-      this.CheckBoxSMS.Text = "Send an SMS";
+      this.CheckBoxSMS.Text = LanguageMessages.GetString("FormModulationSettings_CheckBoxSMS");
       this.CheckBoxSMS.UseVisualStyleBackColor = false;
       this.CheckBoxSMS.CheckedChanged += new System.EventHandler(this.CheckBoxSMS_CheckedChanged);
       // 
@@ -172,7 +172,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LinkLabelSMSSettings.Name = "LinkLabelSMSSettings";
       this.LinkLabelSMSSettings.TabIndex = 2;
       this.LinkLabelSMSSettings.TabStop = true;
-      this.LinkLabelSMSSettings.Text = "SMS settings...";
+      this.LinkLabelSMSSettings.Text = LanguageMessages.GetString("FormModulationSettings_LinkLabelSMSSettings");
       this.LinkLabelSMSSettings.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelSMSSettings_LinkClicked);
       // 
       // CheckBoxEmail
@@ -182,7 +182,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxEmail.Location = new System.Drawing.Point(20, 94);
       this.CheckBoxEmail.Name = "CheckBoxEmail";
       this.CheckBoxEmail.TabIndex = 3;
-      this.CheckBoxEmail.Text = "Send an e-mail";
+      this.CheckBoxEmail.Text = LanguageMessages.GetString("FormModulationSettings_CheckBoxEmail");
       this.CheckBoxEmail.UseVisualStyleBackColor = false;
       this.CheckBoxEmail.CheckedChanged += new System.EventHandler(this.CheckBoxEmail_CheckedChanged);
       // 
@@ -194,7 +194,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LinkLabelEmailSettings.Name = "LinkLabelEmailSettings";
       this.LinkLabelEmailSettings.TabIndex = 4;
       this.LinkLabelEmailSettings.TabStop = true;
-      this.LinkLabelEmailSettings.Text = "E-mail settings...";
+      this.LinkLabelEmailSettings.Text = LanguageMessages.GetString("FormModulationSettings_LinkLabelEmailSettings");
       this.LinkLabelEmailSettings.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelEmailSettings_LinkClicked);
       // 
       // checkBoxApiCalls
@@ -204,7 +204,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.checkBoxApiCalls.Location = new System.Drawing.Point(20, 120);
       this.checkBoxApiCalls.Name = "checkBoxApiCalls";
       this.checkBoxApiCalls.TabIndex = 5;
-      this.checkBoxApiCalls.Text = "Call the APIs";
+      this.checkBoxApiCalls.Text = LanguageMessages.GetString("FormModulationSettings_checkBoxApiCalls");
       this.checkBoxApiCalls.UseVisualStyleBackColor = false;
       this.checkBoxApiCalls.CheckedChanged += new System.EventHandler(this.checkBoxApiCalls_CheckedChanged);
       // 
@@ -216,7 +216,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.linkLabelApiCall.Name = "linkLabelApiCall";
       this.linkLabelApiCall.TabIndex = 6;
       this.linkLabelApiCall.TabStop = true;
-      this.linkLabelApiCall.Text = "API settings...";
+      this.linkLabelApiCall.Text = LanguageMessages.GetString("FormModulationSettings_linkLabelApiCall");
       this.linkLabelApiCall.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelApiCall_LinkClicked);
       // 
       // CheckBoxBeep
@@ -226,7 +226,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxBeep.Location = new System.Drawing.Point(20, 146);
       this.CheckBoxBeep.Name = "CheckBoxBeep";
       this.CheckBoxBeep.TabIndex = 7;
-      this.CheckBoxBeep.Text = "Beep";
+      this.CheckBoxBeep.Text = LanguageMessages.GetString("FormModulationSettings_CheckBoxBeep");
       this.CheckBoxBeep.UseVisualStyleBackColor = false;
       // 
       // CheckBoxCloseWindow
@@ -236,7 +236,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxCloseWindow.Location = new System.Drawing.Point(20, 172);
       this.CheckBoxCloseWindow.Name = "CheckBoxCloseWindow";
       this.CheckBoxCloseWindow.TabIndex = 8;
-      this.CheckBoxCloseWindow.Text = "Close the alarm window";
+      this.CheckBoxCloseWindow.Text = LanguageMessages.GetString("FormModulationSettings_CheckBoxCloseWindow");
       this.CheckBoxCloseWindow.UseVisualStyleBackColor = false;
       // 
       // CheckBoxRun
@@ -246,7 +246,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.CheckBoxRun.Location = new System.Drawing.Point(20, 198);
       this.CheckBoxRun.Name = "CheckBoxRun";
       this.CheckBoxRun.TabIndex = 9;
-      this.CheckBoxRun.Text = "Run a program:";
+      this.CheckBoxRun.Text = LanguageMessages.GetString("FormModulationSettings_CheckBoxRun");
       this.CheckBoxRun.UseVisualStyleBackColor = false;
       this.CheckBoxRun.CheckedChanged += new System.EventHandler(this.CheckBoxRun_CheckedChanged);
       // 
@@ -258,7 +258,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LinkLabelSelectRun.Name = "LinkLabelSelectRun";
       this.LinkLabelSelectRun.TabIndex = 10;
       this.LinkLabelSelectRun.TabStop = true;
-      this.LinkLabelSelectRun.Text = "Select...";
+      this.LinkLabelSelectRun.Text = LanguageMessages.GetString("FormModulationSettings_LinkLabelSelectRun");
       this.LinkLabelSelectRun.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelSelectRun_LinkClicked);
       // 
       // TextBoxRun
@@ -275,7 +275,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelRunParameters.Location = new System.Drawing.Point(20, 253);
       this.LabelRunParameters.Name = "LabelRunParameters";
       this.LabelRunParameters.TabIndex = 12;
-      this.LabelRunParameters.Text = "Arguments:";
+      this.LabelRunParameters.Text = LanguageMessages.GetString("FormModulationSettings_LabelRunParameters");
       // 
       // TextBoxRunParameters
       // 
@@ -303,7 +303,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.ButtonCancel.Name = "ButtonCancel";
       this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
       this.ButtonCancel.TabIndex = 15;
-      this.ButtonCancel.Text = "Cancel";
+      this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
       this.ButtonCancel.UseVisualStyleBackColor = false;
       this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
       // 
@@ -317,7 +317,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Name = "FormModulationSettings";
-      this.Text = "When the sound returns";
+      this.Text = LanguageMessages.GetString("FormModulationSettings_Title");
       this.NicePanelModulation.ResumeLayout(false);
       this.NicePanelModulation.PerformLayout();
       this.ResumeLayout(false);
@@ -393,7 +393,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
         Dialog.InitialDirectory = Path.GetDirectoryName(this.TextBoxRun.Text);
       }
 
-      Dialog.Filter = "All files (*.*)|*.*";
+      Dialog.Filter = LanguageMessages.GetString("FormModulationSettings_RunFilter");
 
       if (Dialog.ShowDialog() == DialogResult.OK)
       {

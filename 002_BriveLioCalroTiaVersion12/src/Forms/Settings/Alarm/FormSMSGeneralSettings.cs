@@ -110,7 +110,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.NicePanel.ForeColor = System.Drawing.Color.Black;
       this.NicePanel.HeaderImage.ClipArt = PureComponents.NicePanel.ImageClipArt.None;
       this.NicePanel.HeaderImage.Image = null;
-      this.NicePanel.HeaderText = "SMS (Short Message Service)";
+      this.NicePanel.HeaderText = LanguageMessages.GetString("FormSMSGeneralSettings_NicePanel");
       this.NicePanel.IsExpanded = true;
       this.NicePanel.Location = new System.Drawing.Point(0, 0);
       this.NicePanel.MouseMoveTarget = PureComponents.NicePanel.MouseMoveTarget.Form;
@@ -143,7 +143,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LabelToken.Location = new System.Drawing.Point(20, 42);
       this.LabelToken.Name = "LabelToken";
       this.LabelToken.TabIndex = 0;
-      this.LabelToken.Text = "MessageBird API token:";
+      this.LabelToken.Text = LanguageMessages.GetString("FormSMSGeneralSettings_LabelToken");
       // 
       // TextBoxToken
       // 
@@ -165,7 +165,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.GroupBoxTelNumbers.Size = new System.Drawing.Size(380, 186);
       this.GroupBoxTelNumbers.TabIndex = 2;
       this.GroupBoxTelNumbers.TabStop = false;
-      this.GroupBoxTelNumbers.Text = "Telephone numbers";
+      this.GroupBoxTelNumbers.Text = LanguageMessages.GetString("FormSMSGeneralSettings_GroupBoxTelNumbers");
       // 
       // TextBoxTelNumber
       // 
@@ -181,7 +181,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LinkLabelAdd.Name = "LinkLabelAdd";
       this.LinkLabelAdd.TabIndex = 1;
       this.LinkLabelAdd.TabStop = true;
-      this.LinkLabelAdd.Text = "Add";
+      this.LinkLabelAdd.Text = LanguageMessages.GetString("FormSMSGeneralSettings_LinkLabelAdd");
       this.LinkLabelAdd.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelAdd_LinkClicked);
       // 
       // ListBoxTelNumbers
@@ -199,7 +199,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.LinkLabelRemove.Name = "LinkLabelRemove";
       this.LinkLabelRemove.TabIndex = 3;
       this.LinkLabelRemove.TabStop = true;
-      this.LinkLabelRemove.Text = "Remove";
+      this.LinkLabelRemove.Text = LanguageMessages.GetString("FormSMSGeneralSettings_LinkLabelRemove");
       this.LinkLabelRemove.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelRemove_LinkClicked);
       // 
       // LabelTelNumbers
@@ -228,7 +228,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.ButtonCancel.Name = "ButtonCancel";
       this.ButtonCancel.Size = new System.Drawing.Size(90, 26);
       this.ButtonCancel.TabIndex = 4;
-      this.ButtonCancel.Text = "Cancel";
+      this.ButtonCancel.Text = LanguageMessages.GetString("Main_Cancel");
       this.ButtonCancel.UseVisualStyleBackColor = false;
       this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
       // 
@@ -242,7 +242,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       this.MinimizeBox = false;
       this.Name = "FormSMSGeneralSettings";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      this.Text = "SMS";
+      this.Text = LanguageMessages.GetString("FormSMSGeneralSettings_Title");
       this.GroupBoxTelNumbers.ResumeLayout(false);
       this.GroupBoxTelNumbers.PerformLayout();
       this.NicePanel.ResumeLayout(false);
