@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,8 +36,10 @@ namespace Tests
                         }
                 };
                 poll.Start();
+                // Main sets this thread's culture from /lang:; set back for the later tests on this UI thread.
+                CultureInfo culture = CultureInfo.CurrentCulture, uiCulture = CultureInfo.CurrentUICulture;
                 try { MainEntry.Main(args); }
-                finally { poll.Dispose(); }
+                finally { poll.Dispose(); CultureInfo.CurrentCulture = culture; CultureInfo.CurrentUICulture = uiCulture; }
             });
             Assert.Null(unexpected);
         }
