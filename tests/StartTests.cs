@@ -7,6 +7,7 @@ using BriveLio.CalroTia.Version1_2;
 using BriveLio.CalroTia.Version1_2.Application;
 using BriveLio.CalroTia.Version1_2.Forms;
 using BriveLio.CalroTia.Version1_2.Forms.NoLicense;
+using MenuControls;
 using Xunit;
 
 namespace Tests
@@ -89,6 +90,24 @@ namespace Tests
             Assert.True(asked);
             Assert.Equal("nl", Values.UserSettingsVars.Language);
             Assert.Equal("Stand-in Line In", Values.UserSettingsVars.SoundDeviceInput);
+        }
+
+        [Fact]
+        public void WithTheLanguageNlTheWindowsReadDutch()
+        {
+            string trial = null, status = null, menu = null, dialog = null;
+            RunMain(new[] { "/config:" + Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), "/lang:nl" }, f =>
+            {
+                if (f is FormNoLicense) { trial = f.Text; return true; }
+                if (f is BriveLio.CalroTia.Version1_2.Forms.Settings.FormSilentSettings) { dialog = App.Get<Label>(f, "LabelAlarmSilence").Text; return true; }
+                if (!(f is FormMain) || App.Get<Control>(f, "DigitalLED").Text == "" || status != null) return dialog != null;
+                status = App.Get<Label>(f, "LabelStatusText").Text;
+                FlatMenuItem silence = App.Get<FlatMenuBar>(f, "MainMenuBar").MenuItems.GetAt(1).MenuItems.GetAt(3);
+                menu = silence.Text;
+                f.BeginInvoke(new Action(silence.PerformClick));
+                return false;
+            });
+            Assert.Equal(("Proefversie", "Detectie niet actief", "Stilte...", "Alarm na stilte van:"), (trial, status, menu, dialog));
         }
     }
 }
