@@ -314,20 +314,32 @@ public class SettingsDialogTests
     }
 
     [Fact]
-    public void InfoShowsVersionAndProductIdAndCopiesTheId()
+    public void InfoShowsVersionAndProductIdCopiesTheIdAndOpensTheWebsites()
     {
-        string shown = null, copied = null;
-        WithMain(main => Menu(main, 2, -1, On<FormInfo>(f =>
+        string shown = null, copied = null, path = Environment.GetEnvironmentVariable("PATH");
+        // A stand-in desktop opener, first on PATH, writes down each URL it is given.
+        string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bin" + Guid.NewGuid().ToString("N"))).FullName, opened = Path.Combine(bin, "opened");
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\necho \"$@\" >> {opened}\n");
+        Process.Start("chmod", $"+x {bin}/xdg-open").WaitForExit();
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        try
         {
-            shown = G<Label>(f, "LabelVersie").Text + "|" + G<Label>(f, "LabelLicentie").Text + "|" + G<Button>(f, "buttonOrderLicense").Visible + G<LinkLabel>(f, "LinkLabelWebsite").Visible;
-            Do(f, "@linkLabel1");
-            copied = Clipboard.GetText();
-            Do(f, "!ButtonOK");
-        })));
+            WithMain(main => Menu(main, 2, -1, On<FormInfo>(f =>
+            {
+                shown = G<Label>(f, "LabelVersie").Text + "|" + G<Label>(f, "LabelLicentie").Text + "|" + G<Button>(f, "buttonOrderLicense").Visible + G<LinkLabel>(f, "LinkLabelWebsite").Visible;
+                Do(f, "@linkLabel1");
+                copied = Clipboard.GetText();
+                Do(f, "@LinkLabelWebsite", "!buttonOrderLicense", "!ButtonOK");
+            })));
+        }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
 
         Assert.EndsWith(typeof(MainEntry).Assembly.GetName().Version + "|", shown.Remove(shown.IndexOf('|') + 1));
         Assert.EndsWith(" " + ReadAssemblyInfo.ProductID + "|TrueTrue", shown);
         Assert.Equal(ReadAssemblyInfo.ProductID, copied);
+        Assert.True(SpinWait.SpinUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2, 5000));
+        Assert.Equal(new[] { "https://order.jallerio.example/calrotia/start?culture=" + UserSettingsVars.Language.Split('-')[0].ToLower() + "&pk=" + ReadAssemblyInfo.ProductID,
+            "https://www.jallerio.example/redirect?id=103&lang=" + Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName }, File.ReadAllLines(opened).OrderBy(u => u));
     }
 
     [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);

@@ -15,8 +15,8 @@ namespace BriveLio.CalroTia.Version1_2.Application
             // against an unexpected culture name; the result goes straight into the query string.
             string lCode = colo.TwoLetterISOLanguageName.Replace("-", "");
 
-            // Setting a URL as FileName hands it to the shell's default browser; no process is
-            // waited on or disposed here.
+            // Setting a URL as FileName hands it to the shell's default browser on Windows; Mono
+            // cannot, so elsewhere xdg-open is given the URL. No process is waited on or disposed here.
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             if (!ToSupportSite)
             {
@@ -25,6 +25,10 @@ namespace BriveLio.CalroTia.Version1_2.Application
             else
             {
                 p.StartInfo.FileName = "https://www.jallerio.example/redirect?support=1&id=103&lang=" + lCode;
+            }
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                p.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", p.StartInfo.FileName);
             }
             p.Start();
         }
@@ -37,6 +41,10 @@ namespace BriveLio.CalroTia.Version1_2.Application
             p.StartInfo.FileName = string.Format("https://order.jallerio.example/calrotia/start?culture={1}&pk={0}",
                 ReadAssemblyInfo.ProductID,
                 Application.Values.UserSettingsVars.Language.Split('-')[0].ToLower());
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                p.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", p.StartInfo.FileName);
+            }
             p.Start();
         }
 
