@@ -348,12 +348,13 @@ public class SettingsDialogTests
     [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
 
     [Fact]
-    public void MinimizingGoesToTheNotificationAreaAndDoubleClickRestores()
+    public void MinimizingGoesToTheNotificationAreaAndDoubleClickRestoresWithDetectionGoingOn()
     {
         WithMain(main =>
         {
             UserSettingsVars.InNotificationArea = true;
             NotifyIcon tray = G<NotifyIcon>(main, "notifyIcon1");
+            Menu(main, 0, 0);
             main.WindowState = FormWindowState.Minimized;
             // Xvfb runs no window manager: mark the window hidden, as a window manager does on a minimize.
             object hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { main.Handle });
@@ -363,8 +364,10 @@ public class SettingsDialogTests
 
             Assert.True(App.PumpUntil(() => tray.Visible));
             Assert.False(main.ShowInTaskbar);
+            // The restore's ShowInTaskbar change recreates the window, and Mono raises Load again.
             Raise(tray, "OnDoubleClick");
-            Assert.True(main.WindowState == FormWindowState.Normal && main.ShowInTaskbar && !tray.Visible);
+            Assert.True(App.PumpUntil(() => G<Control>(main, "DigitalLED").Text == "00:57"));
+            Assert.True(main.Visible && main.WindowState == FormWindowState.Normal && main.ShowInTaskbar && !tray.Visible);
         });
     }
 

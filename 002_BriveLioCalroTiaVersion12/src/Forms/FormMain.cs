@@ -95,6 +95,12 @@ namespace BriveLio.CalroTia.Version1_2.Forms
 
         private void FormMain_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when ShowInTaskbar recreates the window (restore from the tray);
+            // timer1 runs from the first Load on, so nothing is initialised twice.
+            if (timer1.Enabled)
+            {
+                return;
+            }
             // Init must succeed before anything touches the sound devices. On failure the form
             // closes during Load, and the return stops the device checks and timer1 from running.
             bool lInit = pSoundDetectionMain.Init(_audioRecorderApi);
