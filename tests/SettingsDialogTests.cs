@@ -241,7 +241,9 @@ public class SettingsDialogTests
                 {
                     Assert.Equal(f.Text, G<PureComponents.NicePanel.NicePanel>(f, "NicePanel").HeaderText);
                     Assert.False(G<TextBox>(f, "TextboxSMTPUsername").Enabled);
-                    Do(f, "TextBoxSMTPServer=127.0.0.1", "TextBoxSMTPServerPort=" + smtp.Port, "textBox1=alarm@example.test", "@LinkLabelAdd", "!buttonTest", "!ButtonOK");
+                    Do(f, "TextBoxSMTPServer=127.0.0.1", "TextBoxSMTPServerPort=" + smtp.Port, "textBox1=alarm@example.test", "@LinkLabelAdd", "!buttonTest");
+                    // OK comes once the window is back in its own loop after the test, as a user presses it.
+                    f.BeginInvoke(new Action(() => { error = error ?? (f.Visible ? null : new Exception("Closed after the test")); Do(f, "!ButtonOK"); }));
                 }),
                 On<FormEmail>("TextBoxEmail=ops@example.test", "!ButtonOK"),
                 Message(said),

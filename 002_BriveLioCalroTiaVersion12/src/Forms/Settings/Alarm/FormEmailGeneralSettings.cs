@@ -206,7 +206,6 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 			// 
 			resources.ApplyResources(this.buttonTest, "buttonTest");
 			this.buttonTest.BackColor = System.Drawing.Color.LightGray;
-			this.buttonTest.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonTest.Name = "buttonTest";
 			this.buttonTest.UseVisualStyleBackColor = false;
 			this.buttonTest.Click += new System.EventHandler(this.ButtonTest_Click);
@@ -465,10 +464,6 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 
 		private void ButtonTest_Click(object sender, EventArgs e)
 		{
-			// The designer gives this button a DialogResult of Cancel, which would close the modal
-			// dialog after a click. Resetting it to None keeps the dialog open while the test
-			// runs.
-			DialogResult = DialogResult.None;
 			string server = TextBoxSMTPServer.Text.Trim();
 			string serverport = TextBoxSMTPServerPort.Text.Trim();
 			string from = textBox1.Text.Trim();
@@ -542,9 +537,6 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 			{
 				MessageBox.Show(this, "OK", "Mail", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);					
 			}
-			// Reset again after the message box so the dialog stays open on both success and
-			// failure.
-			DialogResult = DialogResult.None;
 			}
 		#endregion
 	}
