@@ -421,7 +421,14 @@ public class SettingsDialogTests
         var errors = new List<string>();
         WithMain(main =>
         {
-            Menu(main, 1, 3, On<FormSilentSettings>("NumericUpDownSilenceMinutes=0", "NumericUpDownSilenceSeconds=0", "!ButtonOK", "!ButtonCancel"), Message(said));
+            // Typed into the boxes' text, as a user types: after the refusal the corrected time is taken.
+            Menu(main, 1, 3, On<FormSilentSettings>(f =>
+            {
+                G<NumericUpDown>(f, "NumericUpDownSilenceMinutes").Text = "0";
+                Do(f, "!ButtonOK");
+                G<NumericUpDown>(f, "NumericUpDownSilenceSeconds").Text = "9";
+                Do(f, "!ButtonOK");
+            }), Message(said));
             Menu(main, 1, 1, On<FormSoundcard>("ComboBoxDriverType#1", "!ButtonOK", "!ButtonCancel"), Message(said));
             Menu(main, 1, 4,
                 On<FormModulationSettingsMain>("@LinkLabelAlarm", "!ButtonOK"),
@@ -458,7 +465,7 @@ public class SettingsDialogTests
             "FormEmailGeneralSettings_NoSMTPUsername", "FormEmailGeneralSettings_NoFromAddress", "EmailGeneralSettings_IllegalEmail",
             "ApiCallUrlGeneralSettings_IllegalUrl" }.Select(Msg), said);
         Assert.Equal(Enumerable.Repeat(Msg("Planning_ValidationError"), 5), errors);
-        Assert.True(UserSettingsVars.MaxMsOfSilent == 60000 && UserSettingsVars.TypeAudio == TypeAudioDevice.DirectSound);
+        Assert.True(UserSettingsVars.MaxMsOfSilent == 9000 && UserSettingsVars.TypeAudio == TypeAudioDevice.DirectSound);
         Assert.Empty(UserSettingsVars.PlanningTimes.Concat(UserSettingsVars.ApiCalls));
     }
 }

@@ -488,6 +488,13 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings {
 		}
 
 		private void ButtonOK_Click(object sender, System.EventArgs e) {
+			// Under Mono a value typed after a refusal below can stay in a box's text without reaching
+			// its Value; setting the shown text again makes the box take it.
+			foreach (NumericUpDown box in new[] { NumericUpDownSilenceMinutes, NumericUpDownSilenceSeconds, NumericUpDownDb, NumericUpDownModulationDetected }) {
+				string shown = box.Text;
+				box.Text = "";
+				box.Text = shown;
+			}
 			// A silence time of zero is refused and the dialog stays open.
 			if (NumericUpDownSilenceMinutes.Value == decimal.Zero && NumericUpDownSilenceSeconds.Value == decimal.Zero) {
 				MessageBox.Show(
