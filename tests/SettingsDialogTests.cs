@@ -241,7 +241,9 @@ public class SettingsDialogTests
                 {
                     Assert.Equal(f.Text, G<PureComponents.NicePanel.NicePanel>(f, "NicePanel").HeaderText);
                     Assert.False(G<TextBox>(f, "TextboxSMTPUsername").Enabled);
-                    Do(f, "TextBoxSMTPServer=127.0.0.1", "TextBoxSMTPServerPort=" + smtp.Port, "textBox1=alarm@example.test", "@LinkLabelAdd", "!buttonTest", "!ButtonOK");
+                    Do(f, "TextBoxSMTPServer=127.0.0.1", "TextBoxSMTPServerPort=" + smtp.Port, "textBox1=alarm@example.test", "@LinkLabelAdd", "!buttonTest");
+                    // OK comes once the window is back in its own loop after the test, as a user presses it.
+                    f.BeginInvoke(new Action(() => { error = error ?? (f.Visible ? null : new Exception("Closed after the test")); Do(f, "!ButtonOK"); }));
                 }),
                 On<FormEmail>("TextBoxEmail=ops@example.test", "!ButtonOK"),
                 Message(said),
@@ -314,20 +316,32 @@ public class SettingsDialogTests
     }
 
     [Fact]
-    public void InfoShowsVersionAndProductIdAndCopiesTheId()
+    public void InfoShowsVersionAndProductIdCopiesTheIdAndOpensTheWebsites()
     {
-        string shown = null, copied = null;
-        WithMain(main => Menu(main, 2, -1, On<FormInfo>(f =>
+        string shown = null, copied = null, path = Environment.GetEnvironmentVariable("PATH");
+        // A stand-in desktop opener, first on PATH, writes down each URL it is given.
+        string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bin" + Guid.NewGuid().ToString("N"))).FullName, opened = Path.Combine(bin, "opened");
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\necho \"$@\" >> {opened}\n");
+        Process.Start("chmod", $"+x {bin}/xdg-open").WaitForExit();
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        try
         {
-            shown = G<Label>(f, "LabelVersie").Text + "|" + G<Label>(f, "LabelLicentie").Text + "|" + G<Button>(f, "buttonOrderLicense").Visible + G<LinkLabel>(f, "LinkLabelWebsite").Visible;
-            Do(f, "@linkLabel1");
-            copied = Clipboard.GetText();
-            Do(f, "!ButtonOK");
-        })));
+            WithMain(main => Menu(main, 2, -1, On<FormInfo>(f =>
+            {
+                shown = G<Label>(f, "LabelVersie").Text + "|" + G<Label>(f, "LabelLicentie").Text + "|" + G<Button>(f, "buttonOrderLicense").Visible + G<LinkLabel>(f, "LinkLabelWebsite").Visible;
+                Do(f, "@linkLabel1");
+                copied = Clipboard.GetText();
+                Do(f, "@LinkLabelWebsite", "!buttonOrderLicense", "!ButtonOK");
+            })));
+        }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
 
         Assert.EndsWith(typeof(MainEntry).Assembly.GetName().Version + "|", shown.Remove(shown.IndexOf('|') + 1));
         Assert.EndsWith(" " + ReadAssemblyInfo.ProductID + "|TrueTrue", shown);
         Assert.Equal(ReadAssemblyInfo.ProductID, copied);
+        Assert.True(SpinWait.SpinUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2, 5000));
+        Assert.Equal(new[] { "https://order.jallerio.example/calrotia/start?culture=" + UserSettingsVars.Language.Split('-')[0].ToLower() + "&pk=" + ReadAssemblyInfo.ProductID,
+            "https://www.jallerio.example/redirect?id=103&lang=" + Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName }, File.ReadAllLines(opened).OrderBy(u => u));
     }
 
     [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
@@ -336,12 +350,13 @@ public class SettingsDialogTests
     [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
 
     [Fact]
-    public void MinimizingGoesToTheNotificationAreaAndDoubleClickRestores()
+    public void MinimizingGoesToTheNotificationAreaAndDoubleClickRestoresWithDetectionGoingOn()
     {
         WithMain(main =>
         {
             UserSettingsVars.InNotificationArea = true;
             NotifyIcon tray = G<NotifyIcon>(main, "notifyIcon1");
+            Menu(main, 0, 0);
             main.WindowState = FormWindowState.Minimized;
             // Xvfb runs no window manager: mark the window hidden, as a window manager does on a minimize.
             object hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { main.Handle });
@@ -351,8 +366,10 @@ public class SettingsDialogTests
 
             Assert.True(App.PumpUntil(() => tray.Visible));
             Assert.False(main.ShowInTaskbar);
+            // The restore's ShowInTaskbar change recreates the window, and Mono raises Load again.
             Raise(tray, "OnDoubleClick");
-            Assert.True(main.WindowState == FormWindowState.Normal && main.ShowInTaskbar && !tray.Visible);
+            Assert.True(App.PumpUntil(() => G<Control>(main, "DigitalLED").Text == "00:57"));
+            Assert.True(main.Visible && main.WindowState == FormWindowState.Normal && main.ShowInTaskbar && !tray.Visible);
         });
     }
 
@@ -404,7 +421,14 @@ public class SettingsDialogTests
         var errors = new List<string>();
         WithMain(main =>
         {
-            Menu(main, 1, 3, On<FormSilentSettings>("NumericUpDownSilenceMinutes=0", "NumericUpDownSilenceSeconds=0", "!ButtonOK", "!ButtonCancel"), Message(said));
+            // Typed into the boxes' text, as a user types: after the refusal the corrected time is taken.
+            Menu(main, 1, 3, On<FormSilentSettings>(f =>
+            {
+                G<NumericUpDown>(f, "NumericUpDownSilenceMinutes").Text = "0";
+                Do(f, "!ButtonOK");
+                G<NumericUpDown>(f, "NumericUpDownSilenceSeconds").Text = "9";
+                Do(f, "!ButtonOK");
+            }), Message(said));
             Menu(main, 1, 1, On<FormSoundcard>("ComboBoxDriverType#1", "!ButtonOK", "!ButtonCancel"), Message(said));
             Menu(main, 1, 4,
                 On<FormModulationSettingsMain>("@LinkLabelAlarm", "!ButtonOK"),
@@ -441,7 +465,7 @@ public class SettingsDialogTests
             "FormEmailGeneralSettings_NoSMTPUsername", "FormEmailGeneralSettings_NoFromAddress", "EmailGeneralSettings_IllegalEmail",
             "ApiCallUrlGeneralSettings_IllegalUrl" }.Select(Msg), said);
         Assert.Equal(Enumerable.Repeat(Msg("Planning_ValidationError"), 5), errors);
-        Assert.True(UserSettingsVars.MaxMsOfSilent == 60000 && UserSettingsVars.TypeAudio == TypeAudioDevice.DirectSound);
+        Assert.True(UserSettingsVars.MaxMsOfSilent == 9000 && UserSettingsVars.TypeAudio == TypeAudioDevice.DirectSound);
         Assert.Empty(UserSettingsVars.PlanningTimes.Concat(UserSettingsVars.ApiCalls));
     }
 }
