@@ -51,15 +51,35 @@ namespace Tests
             var thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+
+            // An error report that no test closes would hang the run (it is modal): one still open at the next tick is closed and fails the test.
+            work.Add(() =>
+            {
+                var seen = new System.Collections.Generic.HashSet<Form>();
+                var poll = new System.Windows.Forms.Timer { Interval = 2000 };
+                poll.Tick += (s, e) =>
+                {
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms.OfType<JalleRio.Lib.Classes.Forms.FormApplicationFailed>().Where(f => f.Visible && !seen.Add(f)).ToList())
+                    {
+                        stuckReport = stuckReport ?? f.Controls.OfType<TextBox>().First().Text;
+                        f.Close();
+                    }
+                };
+                poll.Start();
+            });
         }
 
-        // Runs the action on the UI thread and rethrows what it threw.
+        static string stuckReport;
+
+        // Runs the action on the UI thread and rethrows what it threw, or fails on an error report left open meanwhile.
         public static void OnUiThread(Action action)
         {
             Exception error = null;
             var done = new ManualResetEventSlim();
             work.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
             done.Wait();
+            string report = Interlocked.Exchange(ref stuckReport, null);
+            if (report != null) throw new Exception("Error report left open: " + report);
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 

@@ -376,18 +376,22 @@ public class SettingsDialogTests
         string report = null;
         App.OnUiThread(() =>
         {
-            bool thrown = false;
+            bool thrown = false, widened = false;
+            // FormMain is closed only once the widening has returned: the reports' modal loops run inside it, and a window closed
+            // there makes Mono's SetWindowPos throw out of Application.Run, which then leaves the closed FormMain as the thread's
+            // main form (every later ContextMenuStrip reads its Handle: ObjectDisposedException, an error report, a hang).
             EventHandler idle = (s, e) =>
             {
                 foreach (Form f in WinApp.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     if (f is FormNoLicense) f.Close();
                     else if (f is JalleRio.Lib.Classes.Forms.FormApplicationFailed) { report = report ?? f.Controls.OfType<TextBox>().First().Text; f.Close(); }
-                    else if (f is FormMain && report != null) f.Close();
+                    else if (f is FormMain && report != null && widened) f.Close();
                     else if (f is FormMain && !thrown)
                     {
                         thrown = true;
                         f.Resize += (p, a) => { if (report == null) throw new InvalidOperationException("test error"); };
                         f.Width += 10;
+                        widened = true;
                     }
             };
             WinApp.Idle += idle;
