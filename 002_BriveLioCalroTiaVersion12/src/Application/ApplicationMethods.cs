@@ -15,8 +15,8 @@ namespace BriveLio.CalroTia.Version1_2.Application
             // against an unexpected culture name; the result goes straight into the query string.
             string lCode = colo.TwoLetterISOLanguageName.Replace("-", "");
 
-            // Setting a URL as FileName hands it to the shell's default browser on Windows; Mono
-            // cannot, so elsewhere xdg-open is given the URL. No process is waited on or disposed here.
+            // Setting a URL as FileName hands it to the shell's default browser on Windows (elsewhere
+            // see UseDesktopOpener); no process is waited on or disposed here.
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             if (!ToSupportSite)
             {
@@ -26,10 +26,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
             {
                 p.StartInfo.FileName = "https://www.jallerio.example/redirect?support=1&id=103&lang=" + lCode;
             }
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-            {
-                p.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", p.StartInfo.FileName);
-            }
+            UseDesktopOpener(p);
             p.Start();
         }
 
@@ -41,11 +38,20 @@ namespace BriveLio.CalroTia.Version1_2.Application
             p.StartInfo.FileName = string.Format("https://order.jallerio.example/calrotia/start?culture={1}&pk={0}",
                 ReadAssemblyInfo.ProductID,
                 Application.Values.UserSettingsVars.Language.Split('-')[0].ToLower());
+            UseDesktopOpener(p);
+            p.Start();
+        }
+
+        /// <summary>
+        /// Mono cannot hand a URL set as FileName to a browser, so outside Windows the URL goes to
+        /// xdg-open, the desktop's opener.
+        /// </summary>
+        private static void UseDesktopOpener(System.Diagnostics.Process p)
+        {
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 p.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", p.StartInfo.FileName);
             }
-            p.Start();
         }
 
         /// <summary>
