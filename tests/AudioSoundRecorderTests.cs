@@ -1,4 +1,7 @@
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using AudioSoundRecorderApi;
 using Xunit;
 
@@ -100,6 +103,31 @@ namespace Tests
             Assert.True(result < 0);
             Assert.Equal(result, recorder.LastError);
             Assert.NotEqual(enumRecorderStates.Listening, recorder.Status);
+        }
+
+        // What the caller hands over reaches the engine: the selection background comes back, an equalizer in a stream
+        // over a byte array loads, and an empty dialog filter opens the dialog (closed here at once).
+        [Fact]
+        public void WhatTheCallerHandsOverReachesTheEngine()
+        {
+            var recorder = Recorder(enumDriverTypes.DirectSound);
+            var wave = new WANALYZER_WAVEFORM_SETTINGS { colorWaveSelBackground = Color.FromArgb(255, 1, 2, 3) };
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, recorder.DisplayWaveformAnalyzer.SettingsWaveSet(wave));
+            var back = new WANALYZER_WAVEFORM_SETTINGS();
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, recorder.DisplayWaveformAnalyzer.SettingsWaveGet(ref back));
+            Assert.Equal(wave.colorWaveSelBackground, back.colorWaveSelBackground);
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, recorder.EqualizerLoadFromMemoryStream(new MemoryStream(new byte[] { 1, 2, 3 })));
+
+            int filterIndex = 0;
+            App.OnUiThread(() =>
+            {
+                var close = new System.Windows.Forms.Timer { Interval = 300 };
+                close.Tick += (s, e) => { foreach (Form f in System.Windows.Forms.Application.OpenForms.OfType<Form>().Where(f => f.Visible).ToList()) f.Close(); };
+                close.Start();
+                Assert.Equal("", recorder.CommonDialogShowOpen("Open", Path.GetTempPath(), "", ref filterIndex));
+                close.Dispose();
+            });
         }
 
         [Fact]

@@ -2028,10 +2028,10 @@ namespace AudioSoundRecorderApi
             return m_errorLast;
         }
 
-        // Sets whether secondary threads are disabled in SYNC mode
+        // Sets whether secondary threads are used in SYNC mode
         public enumErrorCodes UseThreadsInSyncMode( bool bUseThreadsInSyncMode )
         {
-            m_errorLast = (enumErrorCodes)DJ.RecorderDisableSecondaryThreads( m_nRecorderIndex, bUseThreadsInSyncMode );
+            m_errorLast = (enumErrorCodes)DJ.RecorderDisableSecondaryThreads( m_nRecorderIndex, !bUseThreadsInSyncMode );
             return m_errorLast;
         }
 
@@ -2789,7 +2789,7 @@ namespace AudioSoundRecorderApi
                 strInitialDir = g_strCommonDialogOpenPath;
             // A trailing '|' is removed because the Filter property rejects an odd number of
             // segments. Example: "Wav|*.wav|" becomes "Wav|*.wav".
-            if( strFilterString.LastIndexOf( "|" ) == strFilterString.Length - 1 )
+            if( strFilterString.EndsWith( "|" ) )
                 strFilterString = strFilterString.Substring( 0, strFilterString.Length - 1 );
 
             System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog();
@@ -2860,7 +2860,7 @@ namespace AudioSoundRecorderApi
             string strFilterString = strFilter;
             if( strInitialDir.Equals( "" ) )
                 strInitialDir = g_strCommonDialogSavePath;
-            if( strFilterString.LastIndexOf( "|" ) == strFilterString.Length - 1 )
+            if( strFilterString.EndsWith( "|" ) )
                 strFilterString = strFilterString.Substring( 0, strFilterString.Length - 1 );
 
             System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
@@ -3143,9 +3143,9 @@ namespace AudioSoundRecorderApi
         // Loads the equalizer settings from a memory stream
         public enumErrorCodes EqualizerLoadFromMemoryStream( MemoryStream ms )
         {
-            // GetBuffer returns the whole underlying array, which can be larger than the data.
-            // Only ms.Length bytes are passed.
-            byte[] buffer = ms.GetBuffer();
+            // ToArray copies the data, also from a stream built over a given array, whose
+            // GetBuffer throws.
+            byte[] buffer = ms.ToArray();
             int nLength = (int)ms.Length;
             m_errorLast = (enumErrorCodes)DJ.RecorderEqualizerLoadFromBuffer( m_nRecorderIndex, buffer, nLength );
             return m_errorLast;

@@ -271,7 +271,7 @@ namespace AudioSoundRecorderApi
             // export sees the current settings. The output format comes from
             // EncodeFormats.m_nForExporting.
             this.m_recorder.SendRecordingParameters();
-            this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.RequestExportToFile(this.m_recorder.m_nRecorderIndex,nFrequency,nChannels,16,(Int16)this.m_recorder.EncodeFormats.m_nForExporting, nStartPosition,nEndPosition,strPathname);
+            this.m_recorder.m_errorLast = (enumErrorCodes)this.m_recorder.DJ.RequestExportToFile(this.m_recorder.m_nRecorderIndex,nFrequency,nChannels,(Int16)nBitsPerSample,(Int16)this.m_recorder.EncodeFormats.m_nForExporting, nStartPosition,nEndPosition,strPathname);
             return this.m_recorder.m_errorLast;
         }
         /// <summary>
@@ -391,7 +391,7 @@ namespace AudioSoundRecorderApi
                 // The first argument is the literal 0. The position is reinterpreted as UInt32,
                 // which is only reached once it is known to be non-negative.
                 this.m_recorder.DJ.GetFormattedTime(0, (UInt32)nPosition, pStr, 64, bShowHour, bShowMs);
-                return new string(pStr).TrimEnd('\0');
+                return new string(pStr).TrimEnd('\0').Trim();
             }
             this.m_recorder.m_errorLast = (enumErrorCodes)nPosition;
             // On error an empty string is returned and the code is left in m_errorLast.

@@ -1735,6 +1735,7 @@ namespace AudioSoundRecorderApi
             m_recorder.IntToColor(sett.colorWaveLineCenter, ref settings.colorWaveLineCenter);
             settings.nWaveLineIntensityFactor = sett.nWaveLineIntensityFactor;
             m_recorder.IntToColor(sett.colorWaveBackground, ref settings.colorWaveBackground);
+            m_recorder.IntToColor(sett.colorWaveSelBackground, ref settings.colorWaveSelBackground);
             settings.bUseHalfColorsForPeaks = sett.bUseHalfColorsForPeaks == 1;
             settings.nSelectionMode = (enumWaveformSelectionMode)sett.nSelectionMode;
             m_recorder.IntToColor(sett.colorWaveLineSelPeak, ref settings.colorWaveLineSelPeak);
