@@ -143,10 +143,12 @@ namespace Tests
                 });
         }
 
+        // Repeat e-mails are on and the recovery e-mail off: the pending repeat stops when the sound is back.
         [Fact]
         public void SoundBackRunsItsActionsAndClosesTheAlarmWindow()
         {
             using (var http = new HttpRecorder())
+            using (var smtp = new SmtpRecorder())
                 App.OnUiThread(() =>
                 {
                     Start(TestWav.Make(300, 1500, 3000), s =>
@@ -155,12 +157,20 @@ namespace Tests
                         s.ApiCalls = new[] { HttpRecorder.Url + "back|Get|False|True|0" };
                         s.CloseWindowByModulation = true;
                         s.BeepByModulation = true;
+                        s.EmailBySilence = true;
+                        s.EmailSMTPServer = "127.0.0.1";
+                        s.EmailSMTPServerPort = smtp.Port;
+                        s.EmailAddresses = new ArrayList { "duty@example.com" };
+                        s.EmailRepeatSending = true;
                     });
                     Menu(0, 0);
                     Assert.True(App.PumpUntil(() => AlarmWindow.Visible, 4000));
+                    var repeat = App.Get<System.Timers.Timer>(App.Get<AlarmNoModulation>(AlarmWindow, "pAlarmNoModulation"), "pTmrEmailRepeater");
+                    Assert.True(App.PumpUntil(() => repeat.Enabled));
                     Assert.True(App.PumpUntil(() => !AlarmWindow.Visible, 4000));
                     Assert.False(Detection.Alarm);
                     Assert.True(Listed("AlarmNoMdoulation_ModulationBack"));
+                    Assert.False(repeat.Enabled);
                     Assert.True(App.PumpUntil(() => Lamp == Color.Green));
                     Assert.StartsWith("GET /back", http.Requests.Take());
                 });

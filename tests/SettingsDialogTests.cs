@@ -315,6 +315,24 @@ public class SettingsDialogTests
         });
     }
 
+    // Annual planning: before the daily start on a day inside its dates, the next start is that day's start time;
+    // a window over the new year is active inside it on both sides of the new year, and starts again in November.
+    [Fact]
+    public void AnnualPlanningStartsAtTheDailyTimeAndRunsOverTheNewYear()
+    {
+        var june = new PlanningTime("1;2;08:00:00;17:00:00;;;1;6;30;6");
+        Assert.False(june.CurrentlyInPlanningsTime(new DateTime(2026, 6, 10, 6, 0, 0)));
+        Assert.Equal(new DateTime(2026, 6, 10, 8, 0, 0), june.GetStartOrStopTime(new DateTime(2026, 6, 10, 6, 0, 0)));
+
+        var winter = new PlanningTime("1;2;08:00:00;17:00:00;;;1;11;28;2");
+        foreach (DateTime day in new[] { new DateTime(2026, 12, 15, 12, 0, 0), new DateTime(2027, 1, 15, 12, 0, 0) })
+        {
+            Assert.True(winter.CurrentlyInPlanningsTime(day));
+            Assert.Equal(day.Date.AddHours(17), winter.GetStartOrStopTime(day));
+        }
+        Assert.Equal(new DateTime(2027, 11, 1, 8, 0, 0), winter.GetStartOrStopTime(new DateTime(2027, 7, 1)));
+    }
+
     [Fact]
     public void InfoShowsVersionAndProductIdCopiesTheIdAndOpensTheWebsites()
     {

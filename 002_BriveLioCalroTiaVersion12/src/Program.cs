@@ -84,6 +84,7 @@ namespace BriveLio.CalroTia.Version1_2
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(LFormLanguage.Language);
             Thread.CurrentThread.CurrentCulture = new CultureInfo(LFormLanguage.Language);
           }
+          LFormLanguage.Dispose();
         }
         else
         {
@@ -178,6 +179,7 @@ namespace BriveLio.CalroTia.Version1_2
         errorWindow.SetError(Guid.Empty, "PELLAREL Silence Detection", MyVersion, ex);
 
         errorWindow.ShowDialog();
+        errorWindow.Dispose();
       }
       catch (Exception)
       {

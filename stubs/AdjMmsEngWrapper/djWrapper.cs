@@ -222,7 +222,8 @@ namespace AdjMmsEngWrapper
             return Err(ERR_NOERROR);
         }
 
-        // Fills float[2] (left, right) with the input's peak (or RMS) level over the last nPeriodInMs, in percent of full scale.
+        // Fills float[2] (left, right) with the input's peak (or RMS) level over the last nPeriodInMs: in dB of full scale (no lower than -90)
+        // with the logarithmic scale (1), else in percent of full scale.
         public int StreamPeakLevelsGet(short nRecorder, IntPtr pLevels, int nPeriodInMs, bool bRms, bool bStereo, short nScaleType)
         {
             Recorder r = Rec(nRecorder);
@@ -232,6 +233,8 @@ namespace AdjMmsEngWrapper
             {
                 levels[0] = Level(r, nPeriodInMs, bRms, r.LeftChannel) * 100 / 32767;
                 levels[1] = Level(r, nPeriodInMs, bRms, r.RightChannel) * 100 / 32767;
+                if (nScaleType == 1)
+                    for (int i = 0; i < 2; i++) levels[i] = Math.Max(-90f, (float)(20 * Math.Log10(levels[i] / 100)));
             }
             Marshal.Copy(levels, 0, pLevels, 2);
             return Err(ERR_NOERROR);

@@ -88,9 +88,11 @@ namespace BriveLio.CalroTia.Version1_2.Application
                     // Same namespace as SaveUserSettings; a mismatch makes Deserialize throw and
                     // the catch resets every setting.
                     System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(UserSettings), "http://www.jallerio.example/xml/ns/CalroTiav1");
-                    System.IO.StreamReader file = new System.IO.StreamReader(Values.UserConfigurationFile);
-                    Values.UserSettingsVars = (UserSettings)reader.Deserialize(file);
-                    file.Close();
+                    using (System.IO.StreamReader file = new System.IO.StreamReader(Values.UserConfigurationFile))
+                    {
+                        Values.UserSettingsVars = (UserSettings)reader.Deserialize(file);
+                        file.Close();
+                    }
                 }
 
             }

@@ -219,6 +219,12 @@ namespace BriveLio.CalroTia.Version1_2.Application
                 // Throws for an impossible date, e.g. day 29 of month 2 in a non-leap year.
                 var lStart = new DateTime(pDateTime.Year, RepeatedlyStartDateMonth, RepeatedlyStartDateDay, RepeatedlyStartTime.Hours, RepeatedlyStartTime.Minutes, RepeatedlyStartTime.Seconds);
                 var lEnd = new DateTime(pDateTime.Year, RepeatedlyEndDateMonth, RepeatedlyEndDateDay, RepeatedlyEndTime.Hours, RepeatedlyEndTime.Minutes, RepeatedlyEndTime.Seconds);
+                // A window over the new year (end date before start date) ends in the year after its start.
+                if (lEnd.Date < lStart.Date)
+                {
+                    if (pDateTime <= lEnd) lStart = lStart.AddYears(-1);
+                    else lEnd = lEnd.AddYears(1);
+                }
 
                 if (pDateTime < lStart)
                 {
@@ -245,7 +251,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
                             if (lLooper.TimeOfDay <= lStart.TimeOfDay) // it is Submitting day
                             {
                                 TypeTime = ReturnTypeTime.IsStartTime;
-                                StartOrEndTime = lLooper;
+                                StartOrEndTime = lLooper.Date + lStart.TimeOfDay;
                                 return;
                             }
                             else if (lLooper.TimeOfDay < lEnd.TimeOfDay) // still until Opening Time

@@ -61,8 +61,9 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 return;
             }
             // The flag is cleared before EmailModulation runs. Clearing it also stops Email() from
-            // rescheduling, even if a repeat is already in progress.
+            // rescheduling, even if a repeat is already in progress, and a pending repeat is stopped.
             pAlarm = false;
+            pTmrEmailRepeater.Stop();
             AddMessage("");
             string lStr = Application.LanguageMessages.GetString("AlarmNoMdoulation_ModulationBack");
             
@@ -76,15 +77,11 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             AddMessage(lStr);
             lStr = "... " + Application.LanguageMessages.GetString("Main_Soundcard") + " " + pSoundcardDescrip + ".";
             AddMessage(lStr);
-            // The duration uses the Hours component of the TimeSpan, not TotalHours. A silence of
-            // 1 day 2h 5m 3s shows as "2h 05m 03s", so whole days are dropped.
-            lStr = "... " + Application.LanguageMessages.GetString("AlarmNoModulation_TotalTimeOfSilence") + ": " + Application.Values.RunTimeVars.SilencePeriod.Hours + "h " + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00") + "m " + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00") + "s";
+            // The duration counts whole days in the hours: 1 day 2h 5m 3s shows as "26h 05m 03s".
+            lStr = "... " + Application.LanguageMessages.GetString("AlarmNoModulation_TotalTimeOfSilence") + ": " + (int)Application.Values.RunTimeVars.SilencePeriod.TotalHours + "h " + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00") + "m " + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00") + "s";
             AddMessage(lStr);
             ApiCalls(false);
             RunModulation();
-            // The repeat timer is stopped only inside EmailModulation, after its "send on
-            // recovery" check. With that setting off, a repeat that is still pending can fire once
-            // more, but it will not reschedule, because pAlarm is false.
             EmailModulation(pByPlanning);
             SMSModulation(pByPlanning);
             AddMessage("");
@@ -341,14 +338,14 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                     // Here the duration is formatted as H:MM.SS. For example, 1h 5m 3s becomes
                     // "1:05.03".
                     messageBody = string.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Email_Planning"),
-                        ReadAssemblyInfo.AssemblyTitle, pSoundcardDescrip, Application.Values.RunTimeVars.SilencePeriod.Hours.ToString() + ":"
+                        ReadAssemblyInfo.AssemblyTitle, pSoundcardDescrip, ((int)Application.Values.RunTimeVars.SilencePeriod.TotalHours).ToString() + ":"
                             + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00") + "." + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00"));
                 }
                 else
                 {
                     messageBody = string.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Email_ModBackText"), ReadAssemblyInfo.AssemblyTitle,
                         pSoundcardDescrip, Application.Values.RunTimeVars.ModulationSince.ToString("dddd d MMM yyyy, HH:mm:ss"),
-                            Application.Values.RunTimeVars.SilencePeriod.Hours.ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
+                            ((int)Application.Values.RunTimeVars.SilencePeriod.TotalHours).ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
                                 + "." + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00"));
                 }
                 // The closing "</ul>" is appended to the built-in recovery text only, never to a
@@ -492,13 +489,13 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             if (pByPlanning)
             {
                 lMessageStr = string.Format(Application.LanguageMessages.GetString("AlarmNoModulation_SMS_Planning"), pSoundcardDescrip,
-                    Application.Values.RunTimeVars.SilencePeriod.Hours.ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
+                    ((int)Application.Values.RunTimeVars.SilencePeriod.TotalHours).ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
                         + "." + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00"));
             }
             else
             {
                 lMessageStr = string.Format(Application.LanguageMessages.GetString("AlarmNoModulation_SMS_ModBackText"), Application.Values.RunTimeVars.ModulationSince.ToString("d-MM-yy, HH:mm:ss"),
-                    pSoundcardDescrip, Application.Values.RunTimeVars.SilencePeriod.Hours.ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
+                    pSoundcardDescrip, ((int)Application.Values.RunTimeVars.SilencePeriod.TotalHours).ToString() + ":" + Application.Values.RunTimeVars.SilencePeriod.Minutes.ToString("00")
                         + "." + Application.Values.RunTimeVars.SilencePeriod.Seconds.ToString("00"));
             }
             lMessageStr = lMessageStr + AddDescription(lMessageStr, false);
@@ -544,6 +541,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 i.Arguments = Application.Values.UserSettingsVars.RunProgramBySilenceArgs;
                 p.StartInfo = i;
                 p.Start();
+                p.Dispose();
                 AddMessage(String.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Run"), Application.Values.UserSettingsVars.RunProgramBySilence));
             }
             catch(Exception ex)
@@ -577,6 +575,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 i.Arguments = Application.Values.UserSettingsVars.RunProgramByModulationArgs;
                 p.StartInfo = i;
                 p.Start();
+                p.Dispose();
                 AddMessage(String.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Run"), Application.Values.UserSettingsVars.RunProgramByModulation));
             }
             catch (Exception ex)

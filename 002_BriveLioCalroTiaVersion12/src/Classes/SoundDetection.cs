@@ -329,10 +329,9 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 }
                 else
                 {
-                    // The level is taken from peakLevels as a percentage of full scale. For
-                    // example, 10 gives 20*log10(0.1) = -20 dB. A callback peak of zero forces -90
-                    // dB instead, which also avoids log of zero.
-                    pLeft = (int) (20*Math.Log10(peakLevels[0]/100d));
+                    // peakLevels holds the level in dB of full scale, as asked with
+                    // LogarithmicDecibel. A callback peak of zero forces -90 dB instead.
+                    pLeft = (int) peakLevels[0];
                 }
 
                 if (_callbackPeakRight == 0)
@@ -341,7 +340,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 }
                 else
                 {
-                    pRight = (int) (20*Math.Log10(peakLevels[1]/100d));
+                    pRight = (int) peakLevels[1];
                 }
 
                 switch (UserSettingsVars.ChannelDetection)

@@ -104,7 +104,7 @@ namespace BriveLio.CalroTia.Version1_2.Helpers
                 // if there is no default capture device choose the default loopback device
                 if (soundDevice == null && audioSoundRecorder.CoreAudioDevices.DefaultGet(enumCoreAudioDataFlows.Loopback, enumCoreAudioRoles.Multimedia, ref defaultIndex) == 0)
                 {
-                    soundDevice = SoundDevices.FirstOrDefault(a => a.IndexDevice == defaultIndex);
+                    soundDevice = SoundDevices.FirstOrDefault(a => a.IndexDevice == defaultIndex && a.WasapiDeviceType == enumWasapiDeviceTypes.Loopback);
                 }
             }
 

@@ -427,12 +427,14 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
     {
       FormSMSGeneralSettings FormSMS = new FormSMSGeneralSettings();
       _ = FormSMS.ShowDialog(this);
+      FormSMS.Dispose();
     }
 
     private void LinkLabelEmailSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       FormEmailGeneralSettings FormEmail = new FormEmailGeneralSettings();
       _ = FormEmail.ShowDialog(this);
+      FormEmail.Dispose();
     }
 
     private void LinkLabelSelectRun_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -452,6 +454,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       {
         this.TextBoxRun.Text = Dialog.FileName;
       }
+      Dialog.Dispose();
     }
 
     private void FormAlarmSettings_Load(object sender, EventArgs e)
@@ -468,6 +471,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
     {
       FormApi FormApi = new FormApi();
       FormApi.ShowDialog(this);
+      FormApi.Dispose();
     }
 
     private void checkBoxApiCalls_CheckedChanged(object sender, EventArgs e)

@@ -216,6 +216,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
             {
                 pDialogResult = DialogResult.OK;
             }
+            lvForm.Dispose();
         }
 
         /// <summary>
@@ -229,6 +230,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
             {
                 pDialogResult = DialogResult.OK;
             }
+            lvForm.Dispose();
         }
 
         private void FormModulationSettingsMain_Load(object sender, EventArgs e)
