@@ -811,9 +811,9 @@ namespace AudioSoundRecorderApi
             sett.nResizeHeight = settings.nResizeHeight;
             sett.bKeepVisible = (short)(settings.bKeepVisible ? 1 : 0);
 
-            // GetBuffer exposes the stream's whole underlying array, which can be larger than the
-            // data written. nLength tells the engine how many bytes are valid.
-            byte[] buffer = (byte[])ms.GetBuffer();
+            // ToArray copies the data, also from a stream built over a given array, whose
+            // GetBuffer throws. nLength tells the engine how many bytes are valid.
+            byte[] buffer = ms.ToArray();
             int nLength = (int)ms.Length;
 
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemBuddyPictureSetFromMemory((short)(m_recorder.m_nRecorderIndex + 1000), nUniqueID, buffer, nLength, ref sett);
@@ -1339,9 +1339,9 @@ namespace AudioSoundRecorderApi
         /// </summary>
         public enumErrorCodes GraphicItemsLoadFromMemoryStream(MemoryStream ms)
         {
-            // The underlying array may hold unused capacity past the data, so the valid byte count
-            // is passed separately in nLength.
-            byte[] buffer = (byte[])ms.GetBuffer();
+            // ToArray copies the data, also from a stream built over a given array; the valid byte
+            // count is passed separately in nLength.
+            byte[] buffer = ms.ToArray();
             int nLength = (int)ms.Length;
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemsLoadFromBuffer((short)(m_recorder.m_nRecorderIndex + 1000), buffer, nLength);
             return m_recorder.m_errorLast;
@@ -1831,9 +1831,8 @@ namespace AudioSoundRecorderApi
         /// </summary>
         public enumErrorCodes SettingsLoadFromMemoryStream(MemoryStream ms)
         {
-            // As with the other memory-stream loaders, only the first ms.Length bytes of the
-            // exposed buffer are meaningful.
-            byte[] buffer = (byte[])ms.GetBuffer();
+            // As with the other memory-stream loaders, the ms.Length bytes of data are copied out.
+            byte[] buffer = ms.ToArray();
             int nLength = (int)ms.Length;
             m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerLoadSettingsFromBuffer((short)(m_recorder.m_nRecorderIndex + 1000), buffer, nLength);
             return m_recorder.m_errorLast;
