@@ -91,7 +91,6 @@ namespace BriveLio.CalroTia.Version1_2.Application
                     using (System.IO.StreamReader file = new System.IO.StreamReader(Values.UserConfigurationFile))
                     {
                         Values.UserSettingsVars = (UserSettings)reader.Deserialize(file);
-                        file.Close();
                     }
                 }
 

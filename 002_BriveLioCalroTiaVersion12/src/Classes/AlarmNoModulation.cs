@@ -280,12 +280,6 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             {
                 return; 
             }
-            //Stop eventueel de herhaaltimer.
-            if (pTmrEmailRepeater.Enabled)
-            {
-                pTmrEmailRepeater.Stop();
-                pTmrEmailRepeater.Enabled = false;
-            }
             if (Application.Values.UserSettingsVars.EmailSMTPServer == "")
             {
                 AddMessage("ERROR " + Application.LanguageMessages.GetString("AlarmNoModulation_Email_ErrorSendingEmail"));
