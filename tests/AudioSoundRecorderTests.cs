@@ -119,13 +119,15 @@ namespace Tests
 
             Assert.Equal(enumErrorCodes.ERR_NOERROR, recorder.EqualizerLoadFromMemoryStream(new MemoryStream(new byte[] { 1, 2, 3 })));
 
+            // An empty folder: Mono's file dialog can hang when closed while it still makes thumbnails of images.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             int filterIndex = 0;
             App.OnUiThread(() =>
             {
                 var close = new System.Windows.Forms.Timer { Interval = 300 };
                 close.Tick += (s, e) => { foreach (Form f in System.Windows.Forms.Application.OpenForms.OfType<Form>().Where(f => f.Visible).ToList()) f.Close(); };
                 close.Start();
-                Assert.Equal("", recorder.CommonDialogShowOpen("Open", Path.GetTempPath(), "", ref filterIndex));
+                Assert.Equal("", recorder.CommonDialogShowOpen("Open", folder, "", ref filterIndex));
                 close.Dispose();
             });
         }
