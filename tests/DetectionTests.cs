@@ -151,7 +151,7 @@ namespace Tests
             using (var smtp = new SmtpRecorder())
                 App.OnUiThread(() =>
                 {
-                    Start(TestWav.Make(300, 1500, 3000), s =>
+                    Start(TestWav.Make(300, 1500, 8000), s =>
                     {
                         s.ApiCallByModulation = true;
                         s.ApiCalls = new[] { HttpRecorder.Url + "back|Get|False|True|0" };

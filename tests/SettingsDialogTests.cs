@@ -260,7 +260,7 @@ public class SettingsDialogTests
             Assert.True(UserSettingsVars.Beep);
             Assert.Equal(new[] { $"{url}back|Post|False|True|0", $"{url}alarm|Get|True|False|1" }, UserSettingsVars.ApiCalls);
 
-            TestWav.Feed(TestWav.Make(0, 2500, 3000));
+            TestWav.Feed(TestWav.Make(0, 2500, 8000));
             Menu(main, 0, 0);
             Form alarm = G<Form>(main, "formAlarm");
             Assert.True(App.PumpUntil(() => alarm.Visible, 4000));
