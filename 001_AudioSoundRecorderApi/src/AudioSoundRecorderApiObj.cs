@@ -994,7 +994,7 @@ namespace AudioSoundRecorderApi
             {
                 // Start the recording session using user-defined resample settings
                 m_errorLast = (enumErrorCodes)DJ.RecorderStartParam( m_nRecorderIndex,
-                                (int)EncodeFormats.m_nResampleCustomFrequency, 
+                                EncodeFormats.m_nResampleCustomFrequency, 
                                 EncodeFormats.m_nResampleCustomChannels,
                                 -1,
                                 strOutputPath );
