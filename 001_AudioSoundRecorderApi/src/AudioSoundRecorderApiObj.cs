@@ -3337,9 +3337,9 @@ namespace AudioSoundRecorderApi
                                             enumFeedbacks nType,
                                             IntPtr hWndTarget )
         {
-            // A FBK_SPECTRUM feedback and a feedback type of 0 skip the window check. Every other
+            // A FBK_SPECTRUM feedback and a FBK_VUMETER feedback skip the window check. Every other
             // type requires a live window handle.
-            if( ( nType != 0 ) && ( nType != enumFeedbacks.FBK_SPECTRUM ) )
+            if( ( nType != enumFeedbacks.FBK_VUMETER ) && ( nType != enumFeedbacks.FBK_SPECTRUM ) )
             {
                 // ToInt32 throws OverflowException on a 64-bit handle that does not fit in 32
                 // bits.
@@ -3356,7 +3356,7 @@ namespace AudioSoundRecorderApi
                                             IntPtr hWndParent, int nLeft, int nTop,
                                             int nWidth, int nHeight )
         {
-            if( ( nType != 0 ) && ( nType != enumFeedbacks.FBK_SPECTRUM ) )
+            if( ( nType != enumFeedbacks.FBK_VUMETER ) && ( nType != enumFeedbacks.FBK_SPECTRUM ) )
             {
                 if( ( hWndParent.ToInt32() == 0 ) || ( IsWindow( hWndParent ) == 0 ) )
                     return enumErrorCodes.ERR_INVALID_WINDOW;
