@@ -1844,7 +1844,7 @@ namespace AudioSoundRecorderApi
 
             // 1 selects a capture device
             m_errorLast = (enumErrorCodes)DJ.RecorderStartParamFromWasapiDeviceW( m_nRecorderIndex, EncodeFormats.m_nResampleCustomFrequency,
-                                                EncodeFormats.m_nResampleCustomChannels, -1, 1, (Int16)nCaptureDevice, strOutputPaths );
+                                                EncodeFormats.m_nResampleCustomChannels, -1, (Int16)enumWasapiDeviceTypes.Capture, (Int16)nCaptureDevice, strOutputPaths );
             return m_errorLast;
         }
 
@@ -1861,7 +1861,7 @@ namespace AudioSoundRecorderApi
 
             // 2 selects a loopback device
             m_errorLast = (enumErrorCodes)DJ.RecorderStartParamFromWasapiDeviceW( m_nRecorderIndex, EncodeFormats.m_nResampleCustomFrequency,
-                                                EncodeFormats.m_nResampleCustomChannels, -1, 2, (Int16)nLoopbackDevice, strOutputPaths );
+                                                EncodeFormats.m_nResampleCustomChannels, -1, (Int16)enumWasapiDeviceTypes.Loopback, (Int16)nLoopbackDevice, strOutputPaths );
             return m_errorLast;
         }
 
@@ -2057,7 +2057,7 @@ namespace AudioSoundRecorderApi
 
             // 1 selects a capture device
             m_errorLast = (enumErrorCodes)DJ.RecorderStartParamFromWasapiDevice( m_nRecorderIndex, EncodeFormats.m_nResampleCustomFrequency,
-                                                EncodeFormats.m_nResampleCustomChannels, -1, 1, (Int16)nCaptureDevice, strOutputPath );
+                                                EncodeFormats.m_nResampleCustomChannels, -1, (Int16)enumWasapiDeviceTypes.Capture, (Int16)nCaptureDevice, strOutputPath );
             return m_errorLast;
         }
 
@@ -2070,7 +2070,7 @@ namespace AudioSoundRecorderApi
 
             // 2 selects a loopback device
             m_errorLast = (enumErrorCodes)DJ.RecorderStartParamFromWasapiDevice( m_nRecorderIndex, EncodeFormats.m_nResampleCustomFrequency,
-                                                EncodeFormats.m_nResampleCustomChannels, -1, 2, (Int16)nLoopbackDevice, strOutputPath );
+                                                EncodeFormats.m_nResampleCustomChannels, -1, (Int16)enumWasapiDeviceTypes.Loopback, (Int16)nLoopbackDevice, strOutputPath );
             return m_errorLast;
         }
 
