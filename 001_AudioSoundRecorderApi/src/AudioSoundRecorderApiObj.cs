@@ -408,15 +408,15 @@ namespace AudioSoundRecorderApi
             DJ.WaveformAnalyzerEnableSettings2();
 
             // Add a recorder
-            short nRecIndex = DJ.AddRecorder( m_hCtrlHandle, -1 );
+            short nIndex = DJ.AddRecorder( m_hCtrlHandle, -1 );
             // Engine calls return a negative error code in place of an index, so the cast reuses
             // it directly as the error value.
-            if( nRecIndex < 0 )
+            if( nIndex < 0 )
             {
-                m_errorLast = ( enumErrorCodes )nRecIndex;
+                m_errorLast = ( enumErrorCodes )nIndex;
                 return m_errorLast;
             }
-            m_nRecorderIndex = nRecIndex;
+            m_nRecorderIndex = nIndex;
 
             // Avoid creating threads in SYNC mode
             DJ.RecorderDisableSecondaryThreads( m_nRecorderIndex, true );
@@ -447,15 +447,15 @@ namespace AudioSoundRecorderApi
             EncodeFormats.Init( this );
 
             // Add a player and links it with the recorder
-            nRecIndex = DJ.AddPlayerForRecorder( m_hCtrlHandle, m_nRecorderIndex );
+            nIndex = DJ.AddPlayerForRecorder( m_hCtrlHandle, m_nRecorderIndex );
             // On failure here the recorder stays allocated and m_bInitialized stays false. A later
             // InitRecordingSystem call adds a second recorder.
-            if( nRecIndex < 0 )
+            if( nIndex < 0 )
             {
-                m_errorLast = ( enumErrorCodes )nRecIndex;
+                m_errorLast = ( enumErrorCodes )nIndex;
                 return m_errorLast;
             }
-            m_nPlayerIndex = nRecIndex;
+            m_nPlayerIndex = nIndex;
             DJ.LinkRecorderToPlayer( m_nRecorderIndex, m_nPlayerIndex );
 
             // Global object instance
@@ -649,16 +649,16 @@ namespace AudioSoundRecorderApi
         // Returns the number of tracks on a CD inserted on a drive
         public Int16 GetCdNumTracks( int nCdDriveIndex )
         {
-            Int16 nErrorCode = DJ.GetCdNumTracks( (Int16)nCdDriveIndex );
-            if( nErrorCode >= 0 )
+            Int16 nNumTracks = DJ.GetCdNumTracks( (Int16)nCdDriveIndex );
+            if( nNumTracks >= 0 )
             {
                 // Successful
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return nErrorCode;
+                return nNumTracks;
             }
 
             // Failure
-            m_errorLast = (enumErrorCodes)nErrorCode;
+            m_errorLast = (enumErrorCodes)nNumTracks;
             return (Int16)m_errorLast;
         }
 
