@@ -2779,8 +2779,6 @@ namespace AudioSoundRecorderApi
         // Displays the common dialog for opening a file
         public string CommonDialogShowOpen( string strDialogTitle, string strInitialDirectory, string strFilter, ref int nFilterIndex )
         {
-            string strResult = "";
-            string strTitle = strDialogTitle;
             string strInitialDir = strInitialDirectory;
             string strFilterString = strFilter;
             // An empty initial directory falls back to the folder of the previous open. On the
@@ -2793,11 +2791,11 @@ namespace AudioSoundRecorderApi
                 strFilterString = strFilterString.Substring( 0, strFilterString.Length - 1 );
 
             System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog();
-            dlg.Title = strTitle;
+            dlg.Title = strDialogTitle;
             dlg.Filter = strFilterString;
             dlg.InitialDirectory = strInitialDir;
             if( dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel )
-                return strResult;
+                return "";
 
             g_strCommonDialogOpenFullPathname = dlg.FileName;
             g_strCommonDialogOpenFilename = dlg.SafeFileName;
@@ -2854,8 +2852,6 @@ namespace AudioSoundRecorderApi
         // Displays the common dialog for saving a file
         public string CommonDialogShowSave( string strDialogTitle, string strInitialDirectory, string strFilter, ref int nFilterIndex )
         {
-            string strResult = "";
-            string strTitle = strDialogTitle;
             string strInitialDir = strInitialDirectory;
             string strFilterString = strFilter;
             if( strInitialDir.Equals( "" ) )
@@ -2864,11 +2860,11 @@ namespace AudioSoundRecorderApi
                 strFilterString = strFilterString.Substring( 0, strFilterString.Length - 1 );
 
             System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
-            dlg.Title = strTitle;
+            dlg.Title = strDialogTitle;
             dlg.Filter = strFilterString;
             dlg.InitialDirectory = strInitialDir;
             if( dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel )
-                return strResult;
+                return "";
 
             g_strCommonDialogSaveFullPathname = dlg.FileName;
             FileInfo info = new FileInfo( dlg.FileName );
