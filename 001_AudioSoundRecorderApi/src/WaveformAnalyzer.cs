@@ -1014,12 +1014,12 @@ namespace AudioSoundRecorderApi
         public enumErrorCodes GraphicItemBuddyTextGet(Int16 nUniqueID, ref string strText, ref Font fontText)
         {
             int nSize = 1024;
-            int nSize2 = 256;
+            int nFontNameSize = 256;
             char[] zcText = new char[nSize];
-            char[] zcFontName = new char[nSize2];
+            char[] zcFontName = new char[nFontNameSize];
             AdjMmsEngWrapper.ADJ_LOGFONT_DLL lfPar = new AdjMmsEngWrapper.ADJ_LOGFONT_DLL();
 
-            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemBuddyTextGet((short)(m_recorder.m_nRecorderIndex + 1000), nUniqueID, zcText, ref nSize, ref lfPar, zcFontName, ref nSize2);
+            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemBuddyTextGet((short)(m_recorder.m_nRecorderIndex + 1000), nUniqueID, zcText, ref nSize, ref lfPar, zcFontName, ref nFontNameSize);
             // On failure strText and fontText keep the values the caller passed in.
             if (m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR)
                 return m_recorder.m_errorLast;
@@ -1046,7 +1046,7 @@ namespace AudioSoundRecorderApi
             lf.lfClipPrecision = lfPar.lfClipPrecision;
             lf.lfQuality = lfPar.lfQuality;
             lf.lfPitchAndFamily = lfPar.lfPitchAndFamily;
-            // The whole 256-slot name buffer is turned into a string, not just the reported nSize2
+            // The whole 256-slot name buffer is turned into a string, not just the reported nFontNameSize
             // characters, and is then trimmed.
             lf.lfFaceName = new string(zcFontName);
             lf.lfFaceName = lf.lfFaceName.Trim();
@@ -1058,12 +1058,12 @@ namespace AudioSoundRecorderApi
         public string GraphicItemBuddyTextGet(Int16 nUniqueID, ref int hFontText)
         {
             int nSize = 1024;
-            int nSize2 = 256;
+            int nFontNameSize = 256;
             char[] zcText = new char[nSize];
-            char[] zcFontName = new char[nSize2];
+            char[] zcFontName = new char[nFontNameSize];
             AdjMmsEngWrapper.ADJ_LOGFONT_DLL lfPar = new AdjMmsEngWrapper.ADJ_LOGFONT_DLL();
 
-            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemBuddyTextGet((short)(m_recorder.m_nRecorderIndex + 1000), nUniqueID, zcText, ref nSize, ref lfPar, zcFontName, ref nSize2);
+            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerGraphicItemBuddyTextGet((short)(m_recorder.m_nRecorderIndex + 1000), nUniqueID, zcText, ref nSize, ref lfPar, zcFontName, ref nFontNameSize);
             // On failure an empty string is returned and hFontText is not written.
             if (m_recorder.m_errorLast != enumErrorCodes.ERR_NOERROR)
                 return "";
@@ -1705,8 +1705,8 @@ namespace AudioSoundRecorderApi
 
             // The rulers font reaches the engine as a GDI handle made from the Font, not as a
             // LOGFONT as in the buddy text calls.
-            Int32 lfPar = (int)fontText.ToHfont();
-            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerSetRulersSettings((short)(m_recorder.m_nRecorderIndex + 1000), ref sett, lfPar);
+            Int32 hFont = (int)fontText.ToHfont();
+            m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.WaveformAnalyzerSetRulersSettings((short)(m_recorder.m_nRecorderIndex + 1000), ref sett, hFont);
             return m_recorder.m_errorLast;
         }
 
