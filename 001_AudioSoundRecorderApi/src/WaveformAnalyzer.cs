@@ -1070,8 +1070,7 @@ namespace AudioSoundRecorderApi
 
             // Same in/out length rule as the public overload: the text is cut to the returned
             // nSize before trimming.
-            string Text = new string(zcText, 0, nSize);
-            string strText = Text.Trim();
+            string strText = new string(zcText, 0, nSize).Trim();
 
             LOGFONT lf = new LOGFONT();
             lf.lfHeight = lfPar.lfHeight;
@@ -1229,8 +1228,7 @@ namespace AudioSoundRecorderApi
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // nValSize is in/out. It goes in as the buffer capacity (1024) and comes back as
                 // the length of the name, which bounds the substring.
-                string strVal = new string(zcVal, 0, nValSize);
-                return strVal.Trim();
+                return new string(zcVal, 0, nValSize).Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRes;
             return "";
@@ -1263,8 +1261,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Same in/out length handling as GraphicItemNameGet.
-                string strVal = new string(zcVal, 0, nValSize);
-                return strVal.Trim();
+                return new string(zcVal, 0, nValSize).Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRes;
             return "";
