@@ -109,8 +109,7 @@ namespace AudioSoundRecorderApi
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // The string keeps all 1024 chars; TrimEnd('\0') strips the NUL padding, which
                 // Trim keeps ('\0' is no whitespace), and Trim then the whitespace.
-                string strDesc = new String(cDesc);
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             // On failure an empty string is returned and the error is left in m_errorLast for the

@@ -91,9 +91,8 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strDesc = new String(cDesc);
                 // TrimEnd('\0') drops the NUL padding left in the 1024-char buffer.
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";
@@ -113,8 +112,7 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strDesc = new String(cDesc);
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

@@ -63,8 +63,7 @@ namespace AudioSoundRecorderApi
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // TrimEnd('\0') removes the NUL padding of the 1024-char buffer; on failure an empty string
                 // is returned.
-                string strDesc = new String(cDesc);
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

@@ -289,10 +289,9 @@ namespace AudioSoundRecorderApi
             if (nErr == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strDesc = new String(cDesc);
                 // TrimEnd('\0') removes the NUL padding of the 1024-char buffer; on failure an empty string
                 // is returned.
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

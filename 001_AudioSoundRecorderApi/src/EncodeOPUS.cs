@@ -87,8 +87,7 @@ namespace AudioSoundRecorderApi
             if (nRet == 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strRetVal = new string(cText);
-                return strRetVal.TrimEnd('\0').Trim();
+                return new string(cText).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nRet;
             return "";

@@ -165,10 +165,9 @@ namespace AudioSoundRecorderApi
             if (error == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
                 // Trim with no arguments removes whitespace only, so the trailing '\0' characters
                 // are cut with TrimEnd first.
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -383,8 +382,7 @@ namespace AudioSoundRecorderApi
             {
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -416,8 +414,7 @@ namespace AudioSoundRecorderApi
             {
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;

@@ -419,8 +419,7 @@ namespace AudioSoundRecorderApi
                 this.m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Only reached for a non-negative duration, so the UInt32 cast keeps the value.
                 this.m_recorder.DJ.GetFormattedTime(0, (UInt32)nDuration, pStr, 64, bShowHour, bShowMs);
-                string strRet = new string(pStr);
-                return strRet.TrimEnd('\0').Trim(); // because the method returns 32 characters always, but with '\0' ones if it's not used all characters available
+                return new string(pStr).TrimEnd('\0').Trim(); // because the method returns 32 characters always, but with '\0' ones if it's not used all characters available
             }
             // On failure callers get an empty string and must read m_errorLast for the cause.
             this.m_recorder.m_errorLast = (enumErrorCodes)nDuration;
