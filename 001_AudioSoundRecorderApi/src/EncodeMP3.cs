@@ -82,9 +82,9 @@ namespace AudioSoundRecorderApi
 
         public Int16 GetEncodeModesCount()
         {
-            // 2 is this class's format number for the engine, and the description call below uses
-            // the same value.
-            Int16 nRet = m_recorder.DJ.GetEncodeModesCount(2);
+            // ENCODING_FORMAT_MP3 is this class's format number for the engine, and the description
+            // call below uses the same value.
+            Int16 nRet = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_MP3);
             // Only a positive value is a count. Zero or a negative value becomes m_errorLast and
             // is returned as is.
             if (nRet > 0)
@@ -101,7 +101,7 @@ namespace AudioSoundRecorderApi
             // Any unfilled part of the 1024-char buffer stays '\0', which TrimEnd strips off the
             // result.
             char[] cText = new char[1024];
-            int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(2, nEncodeModeIndex, cText, 1024);
+            int nRet = m_recorder.DJ.GetEncodeModeDescDotNet((short)enumEncodingFormats.ENCODING_FORMAT_MP3, nEncodeModeIndex, cText, 1024);
             // For descriptions, success is zero, not a positive value.
             if (nRet == 0)
             {

@@ -41,9 +41,9 @@ namespace AudioSoundRecorderApi
 
         public Int16 GetEncodeModesCount()
         {
-            // 1 is the format number for this class. A count of zero or below is stored and
-            // returned as the error code.
-            Int16 nRet = m_recorder.DJ.GetEncodeModesCount(1);
+            // ENCODING_FORMAT_WAV is the format number for this class. A count of zero or below is
+            // stored and returned as the error code.
+            Int16 nRet = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_WAV);
             if (nRet > 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -57,7 +57,7 @@ namespace AudioSoundRecorderApi
         {
             // The unused part of the 1024-char buffer stays '\0', and TrimEnd strips it.
             char[] cText = new char[1024];
-            int nRet = m_recorder.DJ.GetEncodeModeDescDotNet(1, nEncodeModeIndex, cText, 1024);
+            int nRet = m_recorder.DJ.GetEncodeModeDescDotNet((short)enumEncodingFormats.ENCODING_FORMAT_WAV, nEncodeModeIndex, cText, 1024);
             // Success is zero here. On failure the empty string is returned and m_errorLast holds
             // the cause.
             if (nRet == 0)

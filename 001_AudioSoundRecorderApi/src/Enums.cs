@@ -11,8 +11,8 @@ namespace AudioSoundRecorderApi
         ERR_INVALID_INDEX = -5,
     }
 
-    // Values are the engine's format ids (hard-coded ids in Encode*.cs: WAV 1, MP3 2, WMA 3, OGG 4,
-    // PAF 10, SVX 11, NIST 12, VOC 14, W64 15, PVF 16, RAW 18, MP2 20, OPUS 21).
+    // Values are the engine's format ids (hard-coded ids in Encode*.cs: WMA 3, OGG 4, PAF 10,
+    // SVX 11, NIST 12, VOC 14, W64 15, PVF 16, RAW 18, MP2 20, OPUS 21).
     public enum enumEncodingFormats
     {
         ENCODING_FORMAT_WAV = 1,
