@@ -16,10 +16,10 @@ namespace AudioSoundRecorderApi
     public class EncodeWMA : IEncodeWMA
     {
         /// <summary>
-        /// Device index passed to the engine for the encode-mode queries; the bitrate and quality
-        /// queries take the device from the caller instead.
+        /// This class's format number for the engine, passed to the encode-mode queries; the bitrate
+        /// and quality queries take the device from the caller instead.
         /// </summary>
-        private const int RECORDER_DEVICE = 3;
+        private const int WMA_FORMAT_NUMBER = 3;
         /// <summary>
         /// Size in chars of the buffers the engine fills with description text; the same number is
         /// passed as the buffer length so the engine cannot write past it.
@@ -134,7 +134,7 @@ namespace AudioSoundRecorderApi
 
             // The engine returns either a positive count or a negative error code in the same
             // value.
-            count = m_recorder.DJ.GetEncodeModesCount(RECORDER_DEVICE);
+            count = m_recorder.DJ.GetEncodeModesCount(WMA_FORMAT_NUMBER);
 
             //encoding modes count must be greater than zeo!!
             if (count > 0)
@@ -160,7 +160,7 @@ namespace AudioSoundRecorderApi
             char[] achBuffer = new char[DESC_BUFFER_SIZE];
             int error;
 
-            error = m_recorder.DJ.GetEncodeModeDescDotNet(RECORDER_DEVICE, nEncodeModeIndex,
+            error = m_recorder.DJ.GetEncodeModeDescDotNet(WMA_FORMAT_NUMBER, nEncodeModeIndex,
                                                         achBuffer, DESC_BUFFER_SIZE);
             if (error == (int)enumErrorCodes.ERR_NOERROR)
             {
@@ -185,7 +185,7 @@ namespace AudioSoundRecorderApi
             short count;
 
             // These queries depend on the input device and format chosen by the caller, not on
-            // RECORDER_DEVICE.
+            // WMA_FORMAT_NUMBER.
             count = m_recorder.DJ.GetEncodingWmaBitratesCount(nInputDevice, nFormatIndex);
 
             if (count > 0)
