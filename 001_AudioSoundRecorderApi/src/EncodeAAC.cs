@@ -84,7 +84,7 @@ namespace AudioSoundRecorderApi
 
         public short GetEncodeModesCount()
         {
-            short nCount = (short)(m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AAC));
+            short nCount = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AAC);
             // A count of zero or less is treated as a failure; the non-positive value is stored as
             // the last error and returned, so zero itself becomes the error code.
             if (nCount > 0)

@@ -72,7 +72,7 @@ namespace AudioSoundRecorderApi
         {
             // Zero or a negative value counts as failure and is both stored as the last error and
             // returned.
-            short nCount = (short)(m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AACPLUS));
+            short nCount = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AACPLUS);
             if (nCount > 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;

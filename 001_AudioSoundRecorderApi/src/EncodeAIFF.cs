@@ -41,7 +41,7 @@ namespace AudioSoundRecorderApi
         {
             // Zero or a negative count is stored as the last error and returned instead of a
             // count.
-            short nCount = (short)(m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AIFF));
+            short nCount = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AIFF);
             if (nCount > 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;

@@ -413,7 +413,7 @@ namespace AudioSoundRecorderApi
             // match.
             char[] pStr = new char[64];
             // The duration is read with the plain recorder index, unlike the playback position.
-            int nDuration = (int)this.m_recorder.DJ.RecordedSoundGetDuration(this.m_recorder.m_nRecorderIndex);
+            int nDuration = this.m_recorder.DJ.RecordedSoundGetDuration(this.m_recorder.m_nRecorderIndex);
             if (nDuration >= 0)
             {
                 this.m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;

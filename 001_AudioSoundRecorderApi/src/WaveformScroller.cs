@@ -38,7 +38,7 @@ namespace AudioSoundRecorderApi
             m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
 
             // convert color
-            int nColor = (int)m_recorder.ColorToInt(colorParentBackColor);
+            int nColor = m_recorder.ColorToInt(colorParentBackColor);
             
             // call it
             IntPtr renvatecWaveformScroller = (IntPtr)m_recorder.DJ.WaveformScrollerCreateDotNet((short)(m_recorder.m_nRecorderIndex + 1000), hWndParent, nLeft, nTop, nWidth,
