@@ -63,15 +63,12 @@ namespace AudioSoundRecorderApi
             }
             set
             {
-                int dColor;
-
                 AdjMmsEngWrapper.OSCILL_PARAMS_DESC settings = new AdjMmsEngWrapper.OSCILL_PARAMS_DESC();
 
                 // Read, modify, write back: the current block is fetched first so that setting one
                 // field leaves the others unchanged.
                 m_recorder.GetConfigFeedback(ref settings);
-                dColor = m_recorder.ColorToInt(value);
-                settings.colorBackground = dColor;
+                settings.colorBackground = m_recorder.ColorToInt(value);
                 m_recorder.SetConfigFeedback(ref settings);
             }
         }
@@ -101,13 +98,10 @@ namespace AudioSoundRecorderApi
             }
             set
             {
-                int dColor;
-
                 AdjMmsEngWrapper.OSCILL_PARAMS_DESC settings = new AdjMmsEngWrapper.OSCILL_PARAMS_DESC();
 
                 m_recorder.GetConfigFeedback(ref settings);
-                dColor = m_recorder.ColorToInt(value);
-                settings.colorLine = dColor;
+                settings.colorLine = m_recorder.ColorToInt(value);
                 m_recorder.SetConfigFeedback(ref settings);
             }
         }

@@ -55,20 +55,17 @@ namespace AudioSoundRecorderApi
         {
             // Unlike Create, this does no window check here. Any checking of hWndParent and the
             // rectangle is left to CreateFeedbackEx.
-            enumErrorCodes errCode = this.m_recorder.CreateFeedbackEx(enumFeedbacks.FBK_SPECTR_ENH, hWndParent, nLeft, nTop, nWidth, nHeight);
-            return errCode;
+            return this.m_recorder.CreateFeedbackEx(enumFeedbacks.FBK_SPECTR_ENH, hWndParent, nLeft, nTop, nWidth, nHeight);
         }
 
         public enumErrorCodes Show(bool bShow)
         {
-            enumErrorCodes eRet = this.m_recorder.ShowFeedback(enumFeedbacks.FBK_SPECTR_ENH, bShow);
-            return eRet;
+            return this.m_recorder.ShowFeedback(enumFeedbacks.FBK_SPECTR_ENH, bShow);
         }
 
         public enumErrorCodes SetHwnd(IntPtr hWndTarget)
         {
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackHwnd(enumFeedbacks.FBK_SPECTR_ENH, hWndTarget);
-            return eRet;
+            return this.m_recorder.SetFeedbackHwnd(enumFeedbacks.FBK_SPECTR_ENH, hWndTarget);
         }
 
         public enumErrorCodes SetBackPictureFromFile(string strPathname)
@@ -76,14 +73,12 @@ namespace AudioSoundRecorderApi
             // The path is passed through CheckUnicodePathname before the engine opens it, so
             // non-ANSI names reach the engine in the form it accepts.
             strPathname = this.m_recorder.CheckUnicodePathname(strPathname, false);
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackBackPictureFromFile(enumFeedbacks.FBK_SPECTR_ENH, strPathname);
-            return eRet;
+            return this.m_recorder.SetFeedbackBackPictureFromFile(enumFeedbacks.FBK_SPECTR_ENH, strPathname);
         }
 
         public enumErrorCodes SetBackPictureFromHandle(IntPtr hBitmap)
         {
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackBackPictureFromHandle(enumFeedbacks.FBK_SPECTR_ENH, hBitmap);
-            return eRet;
+            return this.m_recorder.SetFeedbackBackPictureFromHandle(enumFeedbacks.FBK_SPECTR_ENH, hBitmap);
         }
 
         /// <summary>

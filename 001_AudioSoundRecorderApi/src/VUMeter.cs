@@ -167,14 +167,12 @@ namespace AudioSoundRecorderApi
         /// </summary>
         public enumErrorCodes Create(IntPtr hWndTarget)
         {
-            enumErrorCodes eRet = this.m_recorder.CreateFeedback(enumFeedbacks.FBK_VUMETER, hWndTarget);
-            return eRet;
+            return this.m_recorder.CreateFeedback(enumFeedbacks.FBK_VUMETER, hWndTarget);
         }
 
         public enumErrorCodes CreateNew(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight)
         {
-            enumErrorCodes eRet = this.m_recorder.CreateFeedbackEx(enumFeedbacks.FBK_VUMETER, hWndParent, nLeft, nTop, nWidth, nHeight);
-            return eRet;
+            return this.m_recorder.CreateFeedbackEx(enumFeedbacks.FBK_VUMETER, hWndParent, nLeft, nTop, nWidth, nHeight);
         }
 
         /// <summary>
@@ -183,33 +181,28 @@ namespace AudioSoundRecorderApi
         /// </summary>
         public enumErrorCodes Resize(int nWidth, int nHeight)
         {
-            enumErrorCodes eRet = this.m_recorder.ResizeFeedback(enumFeedbacks.FBK_VUMETER, nWidth, nHeight);
-            return eRet;
+            return this.m_recorder.ResizeFeedback(enumFeedbacks.FBK_VUMETER, nWidth, nHeight);
         }
 
         public enumErrorCodes Show(bool bShow)
         {
-            enumErrorCodes eRet = this.m_recorder.ShowFeedback(enumFeedbacks.FBK_VUMETER, bShow);
-            return eRet;
+            return this.m_recorder.ShowFeedback(enumFeedbacks.FBK_VUMETER, bShow);
         }
 
         public enumErrorCodes SetHwnd(IntPtr hWndTarget)
         {
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackHwnd(enumFeedbacks.FBK_VUMETER, hWndTarget);
-            return eRet;
+            return this.m_recorder.SetFeedbackHwnd(enumFeedbacks.FBK_VUMETER, hWndTarget);
         }
 
         public enumErrorCodes SetBackPictureFromFile(string strPathname)
         {
             strPathname = this.m_recorder.CheckUnicodePathname(strPathname, false);
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackBackPictureFromFile(enumFeedbacks.FBK_VUMETER, strPathname);
-            return eRet;
+            return this.m_recorder.SetFeedbackBackPictureFromFile(enumFeedbacks.FBK_VUMETER, strPathname);
         }
 
         public enumErrorCodes SetBackPictureFromHandle(IntPtr hBitmap)
         {
-            enumErrorCodes eRet = this.m_recorder.SetFeedbackBackPictureFromHandle(enumFeedbacks.FBK_VUMETER, hBitmap);
-            return eRet;
+            return this.m_recorder.SetFeedbackBackPictureFromHandle(enumFeedbacks.FBK_VUMETER, hBitmap);
         }
     }
 }
