@@ -41,25 +41,25 @@ namespace AudioSoundRecorderApi
             int nColor = m_recorder.ColorToInt(colorParentBackColor);
             
             // call it
-            IntPtr renvatecWaveformScroller = (IntPtr)m_recorder.DJ.WaveformScrollerCreateDotNet((short)(m_recorder.m_nRecorderIndex + 1000), hWndParent, nLeft, nTop, nWidth,
+            IntPtr hWndWaveformScroller = (IntPtr)m_recorder.DJ.WaveformScrollerCreateDotNet((short)(m_recorder.m_nRecorderIndex + 1000), hWndParent, nLeft, nTop, nWidth,
                 nHeight, nColor);
 
             // return on failure
-            if (renvatecWaveformScroller == System.IntPtr.Zero)
+            if (hWndWaveformScroller == System.IntPtr.Zero)
             {
                 // get the error
                 m_recorder.m_errorLast = (enumErrorCodes)m_recorder.DJ.GetLastError();
 
                 // On failure the zero handle is returned and m_errorLast holds the engine's own
                 // code, so callers should test for IntPtr.Zero before reading the error.
-                return renvatecWaveformScroller;
+                return hWndWaveformScroller;
             }
 
             // success
             m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
             // The returned window handle is what every other method in this class expects as
             // hWndWaveformScroller.
-            return renvatecWaveformScroller;
+            return hWndWaveformScroller;
         }
         
         /// <summary>
