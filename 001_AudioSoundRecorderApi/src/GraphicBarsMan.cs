@@ -160,15 +160,15 @@ namespace AudioSoundRecorderApi
         public enumErrorCodes GetGraphicalSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS settings)
         {
             int Red, Green, Blue;
-            AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL settingL = new AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL();
+            AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL dllSettings = new AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL();
 
             //GetGraphicalSettings = char nOrientation, bAppearance3d, bSmoothing, bAutomaticDrop
-            m_recorder.m_errorLast = (enumErrorCodes)(m_recorder.DJ.GraphicBarGetSettings((int)hWndGraphicBar, ref settingL));
+            m_recorder.m_errorLast = (enumErrorCodes)(m_recorder.DJ.GraphicBarGetSettings((int)hWndGraphicBar, ref dllSettings));
 
             // Maps the engine's plain ints onto the managed struct; only the exact value 1 maps to
             // true.
-            settings.nOrientation = (enumGraphicBarOrientations)settingL.nOrientation;
-            if (settingL.bAppearance3d == 1)
+            settings.nOrientation = (enumGraphicBarOrientations)dllSettings.nOrientation;
+            if (dllSettings.bAppearance3d == 1)
             {
                 settings.bAppearance3d = true;
             }
@@ -176,7 +176,7 @@ namespace AudioSoundRecorderApi
             {
                 settings.bAppearance3d = false;
             }
-            if (settingL.bSmoothing == 1)
+            if (dllSettings.bSmoothing == 1)
             {
                 settings.bSmoothing = true;
             }
@@ -184,7 +184,7 @@ namespace AudioSoundRecorderApi
             {
                 settings.bSmoothing = false;
             }
-            if (settingL.bAutomaticDrop == 1)
+            if (dllSettings.bAutomaticDrop == 1)
             {
                 settings.bAutomaticDrop = true;
             }
@@ -194,25 +194,25 @@ namespace AudioSoundRecorderApi
             }
 
             //Color colorStart as RGB
-            int dwColor = settingL.colorStart;
+            int dwColor = dllSettings.colorStart;
             // The return value of GetRGB is not checked here, so alpha is always forced to 255
             // whatever the stored value.
             m_recorder.GetRGB(dwColor, out Red, out Green, out Blue);
             settings.colorStart = Color.FromArgb(255, Red, Green, Blue);
             
             //Color colorEnd as RGB
-            dwColor = settingL.colorEnd;
+            dwColor = dllSettings.colorEnd;
             m_recorder.GetRGB(dwColor, out Red, out Green, out Blue);
             settings.colorEnd = Color.FromArgb(255, Red, Green, Blue);
 
             //Color colorBackground as RGB
-            dwColor = settingL.colorBackground;
+            dwColor = dllSettings.colorBackground;
             m_recorder.GetRGB(dwColor, out Red, out Green, out Blue);
             settings.colorBackground = Color.FromArgb(255, Red, Green, Blue);
             
             // The fields are filled even when the engine call fails, so the result should be
             // checked before the settings are used.
-            settings.nShape = (enumGraphicBarShapes)settingL.nShape;  
+            settings.nShape = (enumGraphicBarShapes)dllSettings.nShape;  
             return (m_recorder.m_errorLast);
         }
 
@@ -238,48 +238,48 @@ namespace AudioSoundRecorderApi
         {
             // Builds the flat interop struct, with bools as 0 or 1 and colors as integers, before
             // handing it to the engine.
-            AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL setting = new AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL();
+            AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL dllSettings = new AdjMmsEngWrapper.GRAPHIC_BAR_SETTINGS_DLL();
 
             //SetGraphicalSettings = char nOrientation, bAppearance3d, bSmoothing, bAutomaticDrop
-            setting.nOrientation = (int)settings.nOrientation;
+            dllSettings.nOrientation = (int)settings.nOrientation;
             if (settings.bAppearance3d == true)
             {
-                setting.bAppearance3d = 1;
+                dllSettings.bAppearance3d = 1;
             }
             else
             {
-                setting.bAppearance3d = 0;
+                dllSettings.bAppearance3d = 0;
             }
             if (settings.bSmoothing == true)
             {
-                setting.bSmoothing = 1;
+                dllSettings.bSmoothing = 1;
             }
             else
             {
-                setting.bSmoothing = 0;
+                dllSettings.bSmoothing = 0;
             }
             if (settings.bAutomaticDrop == true)
             {
-                setting.bAutomaticDrop = 1;
+                dllSettings.bAutomaticDrop = 1;
             }
             else
             {
-                setting.bAutomaticDrop = 0;
+                dllSettings.bAutomaticDrop = 0;
             }
 
             //Color colorStart from RGB to COLORREF
-            setting.colorStart = m_recorder.ColorToInt(settings.colorStart);
+            dllSettings.colorStart = m_recorder.ColorToInt(settings.colorStart);
   
             //Color colorEnd from RGB to COLORREF
-            setting.colorEnd = m_recorder.ColorToInt(settings.colorEnd);
+            dllSettings.colorEnd = m_recorder.ColorToInt(settings.colorEnd);
 
             //Color colorBackground from RGB to COLORREF
-            setting.colorBackground = m_recorder.ColorToInt(settings.colorBackground);
+            dllSettings.colorBackground = m_recorder.ColorToInt(settings.colorBackground);
             
-            setting.nShape = (int)settings.nShape;  
+            dllSettings.nShape = (int)settings.nShape;  
 
             //GraphicBarSetSettings = int nOrientation, bAppearance3d, bSmoothing, bAutomaticDrop 
-            m_recorder.m_errorLast = (enumErrorCodes)(m_recorder.DJ.GraphicBarSetSettings((int)hWndGraphicBar, ref setting));
+            m_recorder.m_errorLast = (enumErrorCodes)(m_recorder.DJ.GraphicBarSetSettings((int)hWndGraphicBar, ref dllSettings));
             return (m_recorder.m_errorLast);
         }
 
