@@ -73,23 +73,23 @@ namespace AdjMmsEngWrapper
         public int WaveformScrollerSettingsGet(IntPtr hWnd, ref WSCROLLER_SETTINGS_DLL settings) { settings = At<WSCROLLER_SETTINGS_DLL>(Kept(K("Scroller", hWnd)), 0); return ERR_NOERROR; }
         public int WaveformScrollerSetDisplayDuration(IntPtr hWnd, int nDurationInMs) => Keep(K("ScrollerDuration", hWnd), nDurationInMs);
         public int WaveformScrollerGetDisplayDuration(IntPtr hWnd, ref int nDurationInMs) { nDurationInMs = At<int>(Kept(K("ScrollerDuration", hWnd)), 0); return ERR_NOERROR; }
-        public int WaveformScrollerMouseWheelSensitivitySet(IntPtr hWnd, int nA, int nB, float fC) => Keep(K("ScrollerWheel", hWnd), nA, nB, fC);
-        public int WaveformScrollerMouseWheelSensitivityGet(IntPtr hWnd, ref int nA, ref int nB, ref float fC) { object[] v = Kept(K("ScrollerWheel", hWnd)); nA = At<int>(v, 0); nB = At<int>(v, 1); fC = At<float>(v, 2); return ERR_NOERROR; }
-        public int WaveformScrollerPlaybackOnScrollEnable(IntPtr hWnd, bool bEnable, short nMode) => Keep(K("ScrollerPlayback", hWnd), bEnable, nMode);
-        public int WaveformScrollerPlaybackOnScrollInfoGet(IntPtr hWnd, ref bool bEnable, ref short nMode) { object[] v = Kept(K("ScrollerPlayback", hWnd)); bEnable = At<bool>(v, 0); nMode = At<short>(v, 1); return ERR_NOERROR; }
+        public int WaveformScrollerMouseWheelSensitivitySet(IntPtr hWnd, int nMsPerWheelMove, int nPixelsPerWheelMove, float fSampleRateMultiplier) => Keep(K("ScrollerWheel", hWnd), nMsPerWheelMove, nPixelsPerWheelMove, fSampleRateMultiplier);
+        public int WaveformScrollerMouseWheelSensitivityGet(IntPtr hWnd, ref int nMsPerWheelMove, ref int nPixelsPerWheelMove, ref float fSampleRateMultiplier) { object[] v = Kept(K("ScrollerWheel", hWnd)); nMsPerWheelMove = At<int>(v, 0); nPixelsPerWheelMove = At<int>(v, 1); fSampleRateMultiplier = At<float>(v, 2); return ERR_NOERROR; }
+        public int WaveformScrollerPlaybackOnScrollEnable(IntPtr hWnd, bool bEnable, short nScrollSensitivity) => Keep(K("ScrollerPlayback", hWnd), bEnable, nScrollSensitivity);
+        public int WaveformScrollerPlaybackOnScrollInfoGet(IntPtr hWnd, ref bool bEnable, ref short nScrollSensitivity) { object[] v = Kept(K("ScrollerPlayback", hWnd)); bEnable = At<bool>(v, 0); nScrollSensitivity = At<short>(v, 1); return ERR_NOERROR; }
 
         // Effects
-        public int FilterApplyRecorder(short nId, short nName, short nType, float f1, float f2, float f3, float f4) => Keep(K("Filter", nId), (int)nName, (int)nType, f1, f2, f3, f4);
-        public int FilterSetParametersRecorder(short nId, float f1, float f2, float f3, float f4) { object[] v = Kept(K("Filter", nId)); return Keep(K("Filter", nId), At<int>(v, 0), At<int>(v, 1), f1, f2, f3, f4); }
+        public int FilterApplyRecorder(short nId, short nName, short nType, float fFrequency1, float fFrequency2, float fGain, float fTransitionTime) => Keep(K("Filter", nId), (int)nName, (int)nType, fFrequency1, fFrequency2, fGain, fTransitionTime);
+        public int FilterSetParametersRecorder(short nId, float fFrequency1, float fFrequency2, float fGain, float fTransitionTime) { object[] v = Kept(K("Filter", nId)); return Keep(K("Filter", nId), At<int>(v, 0), At<int>(v, 1), fFrequency1, fFrequency2, fGain, fTransitionTime); }
         public int FilterResetRecorder(short nId) { lock (m_kept) m_kept.Remove(K("Filter", nId)); return ERR_NOERROR; }
-        public int FilterGetParametersRecorder(short nId, ref int nName, ref int nType, ref float f1, ref float f2, ref float f3, ref float f4)
+        public int FilterGetParametersRecorder(short nId, ref int nName, ref int nType, ref float fFrequency1, ref float fFrequency2, ref float fGain, ref float fTransitionTime)
         {
             object[] v = Kept(K("Filter", nId));
-            nName = At<int>(v, 0); nType = At<int>(v, 1); f1 = At<float>(v, 2); f2 = At<float>(v, 3); f3 = At<float>(v, 4); f4 = At<float>(v, 5);
+            nName = At<int>(v, 0); nType = At<int>(v, 1); fFrequency1 = At<float>(v, 2); fFrequency2 = At<float>(v, 3); fGain = At<float>(v, 4); fTransitionTime = At<float>(v, 5);
             return ERR_NOERROR;
         }
-        public int SetAutomaticGainControllerSettings(short nId, short n1, short n2, short n3, short n4) => Keep(K("Agc", nId), n1, n2, n3, n4);
-        public int GetAutomaticGainControllerSettings(short nId, ref short n1, ref short n2, ref short n3, ref short n4) { object[] v = Kept(K("Agc", nId)); n1 = At<short>(v, 0); n2 = At<short>(v, 1); n3 = At<short>(v, 2); n4 = At<short>(v, 3); return ERR_NOERROR; }
+        public int SetAutomaticGainControllerSettings(short nId, short nTargetLevel, short nQuietLevel, short nAdjustmentRate, short nGain) => Keep(K("Agc", nId), nTargetLevel, nQuietLevel, nAdjustmentRate, nGain);
+        public int GetAutomaticGainControllerSettings(short nId, ref short nTargetLevel, ref short nQuietLevel, ref short nAdjustmentRate, ref short nGain) { object[] v = Kept(K("Agc", nId)); nTargetLevel = At<short>(v, 0); nQuietLevel = At<short>(v, 1); nAdjustmentRate = At<short>(v, 2); nGain = At<short>(v, 3); return ERR_NOERROR; }
         public int RecorderEqualizerEnable(short nId, bool bEnable) => Keep(K("Equalizer", nId), bEnable);
         public int RecorderEqualizerIsEnabled(short nId, ref bool bEnabled) { bEnabled = At<bool>(Kept(K("Equalizer", nId)), 0); return ERR_NOERROR; }
 
