@@ -72,7 +72,7 @@ namespace AudioSoundRecorderApi
         {
             // Zero or a negative value counts as failure and is both stored as the last error and
             // returned.
-            short nCount = (short)(m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AACPLUS));
+            short nCount = m_recorder.DJ.GetEncodeModesCount((short)enumEncodingFormats.ENCODING_FORMAT_AACPLUS);
             if (nCount > 0)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -93,8 +93,7 @@ namespace AudioSoundRecorderApi
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // TrimEnd('\0') removes the unused NUL padding of the 1024-char buffer.
-                string strDesc = new String(cDesc);
-                return strDesc.TrimEnd('\0').Trim();
+                return new String(cDesc).TrimEnd('\0').Trim();
             }
             m_recorder.m_errorLast = (enumErrorCodes)nErr;
             return "";

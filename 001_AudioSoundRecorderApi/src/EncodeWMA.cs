@@ -16,10 +16,10 @@ namespace AudioSoundRecorderApi
     public class EncodeWMA : IEncodeWMA
     {
         /// <summary>
-        /// Device index passed to the engine for the encode-mode queries; the bitrate and quality
-        /// queries take the device from the caller instead.
+        /// This class's format number for the engine, passed to the encode-mode queries; the bitrate
+        /// and quality queries take the device from the caller instead.
         /// </summary>
-        private const int RECORDER_DEVICE = 3;
+        private const int WMA_FORMAT_NUMBER = 3;
         /// <summary>
         /// Size in chars of the buffers the engine fills with description text; the same number is
         /// passed as the buffer length so the engine cannot write past it.
@@ -134,7 +134,7 @@ namespace AudioSoundRecorderApi
 
             // The engine returns either a positive count or a negative error code in the same
             // value.
-            count = m_recorder.DJ.GetEncodeModesCount(RECORDER_DEVICE);
+            count = m_recorder.DJ.GetEncodeModesCount(WMA_FORMAT_NUMBER);
 
             //encoding modes count must be greater than zeo!!
             if (count > 0)
@@ -160,15 +160,14 @@ namespace AudioSoundRecorderApi
             char[] achBuffer = new char[DESC_BUFFER_SIZE];
             int error;
 
-            error = m_recorder.DJ.GetEncodeModeDescDotNet(RECORDER_DEVICE, nEncodeModeIndex,
+            error = m_recorder.DJ.GetEncodeModeDescDotNet(WMA_FORMAT_NUMBER, nEncodeModeIndex,
                                                         achBuffer, DESC_BUFFER_SIZE);
             if (error == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
                 // Trim with no arguments removes whitespace only, so the trailing '\0' characters
                 // are cut with TrimEnd first.
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -186,7 +185,7 @@ namespace AudioSoundRecorderApi
             short count;
 
             // These queries depend on the input device and format chosen by the caller, not on
-            // RECORDER_DEVICE.
+            // WMA_FORMAT_NUMBER.
             count = m_recorder.DJ.GetEncodingWmaBitratesCount(nInputDevice, nFormatIndex);
 
             if (count > 0)
@@ -383,8 +382,7 @@ namespace AudioSoundRecorderApi
             {
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
@@ -416,8 +414,7 @@ namespace AudioSoundRecorderApi
             {
                 nEncodeMode = (enumWmaEncodeModes)encodeMode;
                 m_recorder.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string s = new string(achBuffer);
-                return s.TrimEnd('\0').Trim();
+                return new string(achBuffer).TrimEnd('\0').Trim();
             }
 
             m_recorder.m_errorLast = (enumErrorCodes)error;
