@@ -41,7 +41,7 @@ namespace BriveLio.CalroTia.Version1_2
             string[] ConfigParm = LCommandArg.Split(new[] { ':' }, 2);
             if (ConfigParm.Length == 2)
             {
-              Application.Values.UserConfigurationFile = ConfigParm[1].ToString();
+              Application.Values.UserConfigurationFile = ConfigParm[1];
             }
           }
 
@@ -53,7 +53,7 @@ namespace BriveLio.CalroTia.Version1_2
             string[] LanguageParam = Arg.Split(':');
             if (LanguageParam.Length == 2)
             {
-              Language = LanguageParam[1].ToString();
+              Language = LanguageParam[1];
             }
           }
         }

@@ -682,7 +682,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             {
                 return null;
             }
-            return System.Configuration.ConfigurationManager.AppSettings["ComputerDescription"].ToString();
+            return System.Configuration.ConfigurationManager.AppSettings["ComputerDescription"];
         }
 
         /// <summary>
