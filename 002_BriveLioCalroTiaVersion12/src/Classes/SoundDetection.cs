@@ -222,7 +222,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
         /// </summary>
         public void ResetCounters()
         {
-            pCurrentDatTime = DateTime.Now;
+            pCurrentDateTime = DateTime.Now;
 
             RunTimeVars.SilenceSince = DateTime.MinValue;
             RunTimeVars.ModulationSince = DateTime.MinValue;
@@ -245,7 +245,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
         public void Dispose()
         {
-            if (_isDispoabled)
+            if (_isDisposed)
             {
                 return;
             }
@@ -255,7 +255,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             _audioSoundRecorderApiObj.CallbackForRecorderEventsSet(null);
             _audioSoundRecorderApiObj.CallbackVuMeterValueChangeSet(null);
 
-            _isDispoabled = true;
+            _isDisposed = true;
         }
 
         /// <summary>
@@ -282,12 +282,12 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
         private void CheckAudio()
         {
-            pCurrentDatTime = DateTime.Now;
+            pCurrentDateTime = DateTime.Now;
 
             // With DetectExcept, detection is on by default, and a matching planning period turns
             // it off. With the other type it is off by default, and a matching period turns it on.
             // Only the first matching period counts.
-            bool tooestandmeet = pPlanningType == PlanningTypes.DetectExcept;
+            bool detectionOn = pPlanningType == PlanningTypes.DetectExcept;
 
             if (!pBusy)
             {
@@ -301,18 +301,18 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             {
                 foreach (PlanningTime t in pPlanning)
                 {
-                    if (!t.CurrentlyInPlanningsTime(pCurrentDatTime))
+                    if (!t.CurrentlyInPlanningsTime(pCurrentDateTime))
                     {
                         continue;
                     }
 
-                    tooestandmeet = !tooestandmeet;
+                    detectionOn = !detectionOn;
                     break;
                 }
             }
 
             // Detectionscan...
-            if (tooestandmeet)
+            if (detectionOn)
             {
                 pNotDetectionBecauseOfPlanning = false;
 
@@ -405,7 +405,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             }
 
             // Detectie in planning
-            if (!tooestandmeet)
+            if (!detectionOn)
             {
                 DetectionLight.ForeColor = System.Drawing.Color.Yellow;
 
@@ -415,13 +415,13 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
                 pNotDetectionBecauseOfPlanning = true;
 
-                RunTimeVars.ModulationSince = pCurrentDatTime;
+                RunTimeVars.ModulationSince = pCurrentDateTime;
 
                 // An alarm that was running when planning stopped detection is ended with
                 // SoundBack(true), so it is not left open.
                 if (pAlarm)
                 {
-                    RunTimeVars.SilencePeriod = pCurrentDatTime - RunTimeVars.SilenceSince;
+                    RunTimeVars.SilencePeriod = pCurrentDateTime - RunTimeVars.SilenceSince;
                     SoundBack(true);
                 }
 
@@ -455,12 +455,12 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 {
                     if (RunTimeVars.SilenceSince == DateTime.MinValue)
                     {
-                        RunTimeVars.SilenceSince = pCurrentDatTime;
+                        RunTimeVars.SilenceSince = pCurrentDateTime;
                     }
 
                     if (!pAlarm)
                     {
-                        if ((pCurrentDatTime - RunTimeVars.SilenceSince).TotalMilliseconds >=
+                        if ((pCurrentDateTime - RunTimeVars.SilenceSince).TotalMilliseconds >=
                             UserSettingsVars.MaxMsOfSilent)
                         {
                             pAlarm = true;
@@ -475,13 +475,13 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                     // Modulatietimer
                     if (RunTimeVars.ModulationSince == DateTime.MinValue)
                     {
-                        RunTimeVars.ModulationSince = pCurrentDatTime;
+                        RunTimeVars.ModulationSince = pCurrentDateTime;
                     }
 
                     // Modulatielimiet (terugermelden klik nadat): Alleen als alarm, oftewel er is actie ondernomen
                     if (pAlarm)
                     {
-                        if ((pCurrentDatTime - RunTimeVars.ModulationSince).TotalMilliseconds >=
+                        if ((pCurrentDateTime - RunTimeVars.ModulationSince).TotalMilliseconds >=
                             UserSettingsVars.MinMsByModulation)
                         {
                             RunTimeVars.SilencePeriod = RunTimeVars.ModulationSince - RunTimeVars.SilenceSince;
@@ -506,13 +506,13 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             }
 
             // Logs a status line at most once every pPingInLogIntervalSecond seconds.
-            if (pPingInLogEnabled && pPingInLogLastestWrite <= DateTime.Now)
+            if (pPingInLogEnabled && pPingInLogNextWrite <= DateTime.Now)
             {
                 Logfiles.AddMessage(
                     $"Detection is running. Left: {pLeft} dB, Right: {pRight} dB, " +
                     $"Sound detected: {pSoundDetected}, Alarm: {pAlarm}, SilenceTimer: {RunTimeVars.SilenceSince}",
                     false);
-                pPingInLogLastestWrite = DateTime.Now.Add(TimeSpan.FromSeconds(pPingInLogIntervalSecond));
+                pPingInLogNextWrite = DateTime.Now.Add(TimeSpan.FromSeconds(pPingInLogIntervalSecond));
             }
         }
 
@@ -532,7 +532,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             if (pBusy && RunTimeVars.SilenceSince != DateTime.MinValue)
             {
                 showtime = TimeSpan.FromMilliseconds(UserSettingsVars.MaxMsOfSilent) -
-                           (pCurrentDatTime - RunTimeVars.SilenceSince);
+                           (pCurrentDateTime - RunTimeVars.SilenceSince);
             }
 
             if (showtime < TimeSpan.Zero)
@@ -542,14 +542,14 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
             pDisplayTimer.Text = showtime.Minutes.ToString("00") + ":" + showtime.Seconds.ToString("00");
 
-            var orderedPl =
+            var orderedPlanning =
                 pPlanning
                     .Select(
                         a => new
                         {
                             planning = a,
-                            startstoptime = a.GetStartOrStopTime(pCurrentDatTime),
-                            nowinplanning = a.CurrentlyInPlanningsTime(pCurrentDatTime)
+                            startstoptime = a.GetStartOrStopTime(pCurrentDateTime),
+                            nowinplanning = a.CurrentlyInPlanningsTime(pCurrentDateTime)
                         })
                     .OrderBy(a => a.startstoptime)
                     .ToList();
@@ -564,21 +564,21 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 {
                     // Takes the earliest planning start or stop that is still in the future.
                     // Without one, the "no planning" text is shown.
-                    var m1 = orderedPl
-                        .Where(a => a.startstoptime > pCurrentDatTime)
+                    var nextChange = orderedPlanning
+                        .Where(a => a.startstoptime > pCurrentDateTime)
                         .OrderBy(a => a.startstoptime)
                         .FirstOrDefault();
 
-                    if (m1 != null)
+                    if (nextChange != null)
                         notdetectednext =
-                            $"{LanguageMessages.GetString("Detection_WhenDetect")}{Environment.NewLine}{m1.startstoptime:ddd d MMM yyy HH:mm:ss}";
+                            $"{LanguageMessages.GetString("Detection_WhenDetect")}{Environment.NewLine}{nextChange.startstoptime:ddd d MMM yyy HH:mm:ss}";
                     else
                         notdetectednext =
                             LanguageMessages.GetString(
                                 "Detection_NoPlanningWhenNotDetect");
                 }
 
-                LabelStatus2.Text = notdetectednext;;
+                LabelStatus2.Text = notdetectednext;
 
                 return;
             }
@@ -589,14 +589,14 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
             if (pPlanning.Count > 0)
             {
-                var m2 = orderedPl
-                    .Where(a => a.startstoptime > pCurrentDatTime)
+                var nextChange = orderedPlanning
+                    .Where(a => a.startstoptime > pCurrentDateTime)
                     .OrderBy(a => a.startstoptime)
                     .FirstOrDefault();
 
-                if (m2 != null)
+                if (nextChange != null)
                     detectednext =
-                        $"{LanguageMessages.GetString("Detection_WhenNotDetect")}{Environment.NewLine}{m2.startstoptime:ddd d MMM yyy HH:mm:ss}";
+                        $"{LanguageMessages.GetString("Detection_WhenNotDetect")}{Environment.NewLine}{nextChange.startstoptime:ddd d MMM yyy HH:mm:ss}";
                 else
                     detectednext =
                         LanguageMessages.GetString(
@@ -660,16 +660,16 @@ namespace BriveLio.CalroTia.Version1_2.Classes
 
         private bool pNotDetectionBecauseOfPlanning;
 
-        private DateTime pCurrentDatTime;
+        private DateTime pCurrentDateTime;
         
         private bool pPingInLogEnabled = false;
         private int pPingInLogIntervalSecond = 60;
-        private DateTime pPingInLogLastestWrite = DateTime.MinValue;
+        private DateTime pPingInLogNextWrite = DateTime.MinValue;
         private float[] peakLevels = new float[2];
 
         private AudioSoundRecorderApiObj _audioSoundRecorderApiObj;
         private SoundDevice _soundDevice;
-        private bool _isDispoabled = false;
+        private bool _isDisposed = false;
         private DateTime _nextIntervalCheck = DateTime.Now;
         private static short _callbackPeakLeft;
         private static short _callbackPeakRight;
