@@ -303,7 +303,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
         /// </summary>
         public override string ToString()
         {
-            System.Globalization.CultureInfo Lancu = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Globalization.CultureInfo lCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
             if (Type == PlanningTimeType.Period)
             { return String.Format("{0} - {1}", PeriodStartDate.ToString(), PeriodEndDate.ToString()); }
@@ -322,7 +322,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
                         foreach (var item in this.RepeatedlyDayOfWeeks)
                         {
                             if (lGoOn) { lGoOn = false; } else { lSb.Append(",");}
-                            lSb.Append(Lancu.DateTimeFormat.GetShortestDayName((DayOfWeek)item));
+                            lSb.Append(lCulture.DateTimeFormat.GetShortestDayName((DayOfWeek)item));
                         }
                         break;
 
@@ -330,15 +330,15 @@ namespace BriveLio.CalroTia.Version1_2.Application
                         foreach (var item in this.RepeatedlyMonths)
                         {
                             if (lGoOn) { lGoOn = false; } else { lSb.Append(","); }
-                            lSb.Append(Lancu.DateTimeFormat.GetAbbreviatedMonthName(item));
+                            lSb.Append(lCulture.DateTimeFormat.GetAbbreviatedMonthName(item));
                         }
                         break;
 
                     case PlanningTimeRepeatedlyType.Annually:
                         if (RepeatedlyStartDateDay == RepeatedlyEndDateDay && RepeatedlyStartDateMonth == RepeatedlyEndDateMonth)
-                            { lSb.AppendFormat("{0} {1}", RepeatedlyStartDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth)); }
+                            { lSb.AppendFormat("{0} {1}", RepeatedlyStartDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth)); }
                         else
-                            { lSb.AppendFormat("{0} {1} - {2} {3}" , RepeatedlyStartDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth), RepeatedlyEndDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyEndDateMonth)); }
+                            { lSb.AppendFormat("{0} {1} - {2} {3}" , RepeatedlyStartDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth), RepeatedlyEndDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyEndDateMonth)); }
                         break;
                 }
 

@@ -134,13 +134,13 @@ namespace BriveLio.CalroTia.Version1_2.Helpers
                     desc = desc + " (loopback)";
                 }
 
-                SoundDevice devie = new SoundDevice()
+                SoundDevice device = new SoundDevice()
                 {
                     Description = desc,
                     IndexDevice = i,
                     WasapiDeviceType = type
                 };
-                SoundDevices.Add(devie);
+                SoundDevices.Add(device);
             }
         }
 
@@ -150,12 +150,12 @@ namespace BriveLio.CalroTia.Version1_2.Helpers
             for (int i = 0; i < deviceCount; i++)
             {
                 string desc = audioSoundRecorder.GetInputDeviceDesc((short)i);
-                SoundDevice devie = new SoundDevice()
+                SoundDevice device = new SoundDevice()
                 {
                     Description = desc,
                     IndexDevice = i
                 };
-                SoundDevices.Add(devie);
+                SoundDevices.Add(device);
             }
         }
     }
