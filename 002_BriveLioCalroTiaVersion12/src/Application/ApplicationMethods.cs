@@ -9,11 +9,9 @@ namespace BriveLio.CalroTia.Version1_2.Application
 
         public static void GoToWebsiteJalleRio(bool ToSupportSite)
         {
-            var colo = System.Threading.Thread.CurrentThread.CurrentUICulture;
-
             // TwoLetterISOLanguageName holds no hyphen in practice, so the Replace only guards
             // against an unexpected culture name; the result goes straight into the query string.
-            string lCode = colo.TwoLetterISOLanguageName.Replace("-", "");
+            string lCode = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.Replace("-", "");
 
             // Setting a URL as FileName hands it to the shell's default browser on Windows (elsewhere
             // see UseDesktopOpener); no process is waited on or disposed here.

@@ -31,8 +31,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
             // "1;0;08:00:00;17:00:00;1,2,3,4,5;;0;0;0;0". Too few fields throws IndexOutOfRange.
             String[] lValues = FromApplicationSettings.Split(new char[] { ';' });
 
-            Int32 lType = Convert.ToInt32(lValues[0]);
-            Type = (PlanningTimeType)lType;
+            Type = (PlanningTimeType)Convert.ToInt32(lValues[0]);
 
             if (Type == PlanningTimeType.Period)
             {
@@ -43,8 +42,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
             }
             else
             {
-                Int32 lRepeatedlyType = Convert.ToInt32(lValues[1]);
-                RepeatedlyType = (PlanningTimeRepeatedlyType)lRepeatedlyType;
+                RepeatedlyType = (PlanningTimeRepeatedlyType)Convert.ToInt32(lValues[1]);
 
                 string[] lTime = lValues[2].Split(new char[] { ':' });
                 RepeatedlyStartTime = new TimeSpan(Convert.ToInt32(lTime[0]), Convert.ToInt32(lTime[1]), Convert.ToInt32(lTime[2]));

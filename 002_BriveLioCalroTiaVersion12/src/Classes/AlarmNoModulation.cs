@@ -697,8 +697,7 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             string filePath = System.Configuration.ConfigurationManager.AppSettings[key];
             if (string.IsNullOrWhiteSpace(filePath) || !System.IO.File.Exists(filePath))
                 return null;
-            string file = System.IO.File.ReadAllText(filePath);
-            return FormatMessage(file, whenDetected, soundCard);
+            return FormatMessage(System.IO.File.ReadAllText(filePath), whenDetected, soundCard);
         }
 
         /// <summary>
