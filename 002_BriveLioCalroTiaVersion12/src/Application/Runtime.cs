@@ -18,13 +18,13 @@ namespace BriveLio.CalroTia.Version1_2.Application
         /// One tick past DateTime.MinValue, used as a "not yet set" marker.
         /// </summary>
         private DateTime _SilenceSince = new DateTime(1);
-        private DateTime _ModulationAfterAlarmSince = new DateTime(1);
+        private DateTime _ModulationSince = new DateTime(1);
 
         private TimeSpan _SilencePeriod = new TimeSpan(1);
 
 
         public DateTime SilenceSince { get => _SilenceSince; set => _SilenceSince = value; }
-        public DateTime ModulationSince { get => _ModulationAfterAlarmSince; set => _ModulationAfterAlarmSince = value; }
+        public DateTime ModulationSince { get => _ModulationSince; set => _ModulationSince = value; }
         public DateTime ModulationFirstHit { get; set; }
         public TimeSpan SilencePeriod { get => _SilencePeriod; set => _SilencePeriod = value; }
 

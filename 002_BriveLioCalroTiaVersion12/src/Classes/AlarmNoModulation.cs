@@ -530,10 +530,10 @@ namespace BriveLio.CalroTia.Version1_2.Classes
                 // UseShellExecute defaults to true on .NET Framework, so FileName can also be a
                 // document or a URL. It is opened with its associated program.
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
-                System.Diagnostics.ProcessStartInfo i = new System.Diagnostics.ProcessStartInfo();
-                i.FileName = Application.Values.UserSettingsVars.RunProgramBySilence;
-                i.Arguments = Application.Values.UserSettingsVars.RunProgramBySilenceArgs;
-                p.StartInfo = i;
+                System.Diagnostics.ProcessStartInfo lStartInfo = new System.Diagnostics.ProcessStartInfo();
+                lStartInfo.FileName = Application.Values.UserSettingsVars.RunProgramBySilence;
+                lStartInfo.Arguments = Application.Values.UserSettingsVars.RunProgramBySilenceArgs;
+                p.StartInfo = lStartInfo;
                 p.Start();
                 p.Dispose();
                 AddMessage(String.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Run"), Application.Values.UserSettingsVars.RunProgramBySilence));
@@ -564,10 +564,10 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             try
             {
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
-                System.Diagnostics.ProcessStartInfo i = new System.Diagnostics.ProcessStartInfo();
-                i.FileName = Application.Values.UserSettingsVars.RunProgramByModulation;
-                i.Arguments = Application.Values.UserSettingsVars.RunProgramByModulationArgs;
-                p.StartInfo = i;
+                System.Diagnostics.ProcessStartInfo lStartInfo = new System.Diagnostics.ProcessStartInfo();
+                lStartInfo.FileName = Application.Values.UserSettingsVars.RunProgramByModulation;
+                lStartInfo.Arguments = Application.Values.UserSettingsVars.RunProgramByModulationArgs;
+                p.StartInfo = lStartInfo;
                 p.Start();
                 p.Dispose();
                 AddMessage(String.Format(Application.LanguageMessages.GetString("AlarmNoModulation_Run"), Application.Values.UserSettingsVars.RunProgramByModulation));

@@ -19,13 +19,13 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             }
 
             // Create directory if not exists
-            string directory = UserSettingsVars.LogfilesLocation;
+            string path = UserSettingsVars.LogfilesLocation;
 
-            if (!Directory.Exists(directory))
+            if (!Directory.Exists(path))
             {
                 try
                 {
-                    Directory.CreateDirectory(directory);
+                    Directory.CreateDirectory(path);
                 }
                 catch
                 {
@@ -34,23 +34,23 @@ namespace BriveLio.CalroTia.Version1_2.Classes
             }
 
             // Make valid path
-            if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                directory += Path.DirectorySeparatorChar.ToString();
+                path += Path.DirectorySeparatorChar.ToString();
             }
 
             // Gewone bestanden
-            directory = directory + ReadAssemblyInfo.AssemblyShortName + "_";
+            path = path + ReadAssemblyInfo.AssemblyShortName + "_";
             // One file per day, e.g. "<ShortName>_310124.txt" for 31 January 2024. Both the file
             // name and the timestamp read the clock separately, so a write just past midnight can
             // carry the next day's stamp in the previous day's file.
-            directory += DateTime.Now.ToString("ddMMyy");
-            directory += ".txt";
+            path += DateTime.Now.ToString("ddMMyy");
+            path += ".txt";
 
             // Bestaand bestand: open om te schrijven
             try
             {
-                using (var sw = new StreamWriter(directory, true))
+                using (var sw = new StreamWriter(path, true))
                 {
                     // Tijd
                     sw.Write("[" + DateTime.Now.ToString("dd.MM.yyyy HH:mm.ss") + "] ");
