@@ -16,7 +16,7 @@ using static BriveLio.CalroTia.Version1_2.Application.Values;
 
 namespace Tests
 {
-    // Jobs 2-8 of the main window: detection from the menu, the alarm and its actions, sound back, cancel, planning, stop, the trial limit.
+    // The main window at work: detection from the menu, the alarm and its actions, sound back, cancel, planning, stop, the trial limit.
     public class DetectionTests : IDisposable
     {
         FormMain main;

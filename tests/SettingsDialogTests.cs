@@ -31,7 +31,7 @@ using WinApp = System.Windows.Forms.Application;
 
 namespace Tests;
 
-// Issue 6's jobs: each window opened from FormMain's menus as a user does, filled, OK or Cancel, then what the settings,
+// Each window opened from FormMain's menus as a user does, filled, OK or Cancel, then what the settings,
 // the main window and detection do with it.
 public class SettingsDialogTests
 {

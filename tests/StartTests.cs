@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 1 and 7: the program's own start, Program.Main, with its arguments; settings saved on exit.
+    // The program's own start, Program.Main, with its arguments; settings saved on exit.
     public class StartTests
     {
         // Runs Program.Main; onPoll sees each window as it opens and closes it. Any other window (an error report) fails the test.
