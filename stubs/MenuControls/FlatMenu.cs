@@ -122,9 +122,8 @@ namespace MenuControls
             foreach (FlatMenuItem sub in top.MenuItems)
             {
                 if (sub.IsSeparator) { dropDown.Items.Add(new ToolStripSeparator { ForeColor = SeparatorColor }); continue; }
-                FlatMenuItem s = sub;
-                var mi = new ToolStripMenuItem(s.Text) { Enabled = s.Enabled, ForeColor = s.Enabled ? TextColor : DisabledTextColor };
-                mi.Click += (o, a) => s.PerformClick();
+                var mi = new ToolStripMenuItem(sub.Text) { Enabled = sub.Enabled, ForeColor = sub.Enabled ? TextColor : DisabledTextColor };
+                mi.Click += (o, a) => sub.PerformClick();
                 dropDown.Items.Add(mi);
             }
             Rectangle r;
