@@ -31,8 +31,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
             // "1;0;08:00:00;17:00:00;1,2,3,4,5;;0;0;0;0". Too few fields throws IndexOutOfRange.
             String[] lValues = FromApplicationSettings.Split(new char[] { ';' });
 
-            Int32 lType = Convert.ToInt32(lValues[0]);
-            Type = (PlanningTimeType)lType;
+            Type = (PlanningTimeType)Convert.ToInt32(lValues[0]);
 
             if (Type == PlanningTimeType.Period)
             {
@@ -43,8 +42,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
             }
             else
             {
-                Int32 lRepeatedlyType = Convert.ToInt32(lValues[1]);
-                RepeatedlyType = (PlanningTimeRepeatedlyType)lRepeatedlyType;
+                RepeatedlyType = (PlanningTimeRepeatedlyType)Convert.ToInt32(lValues[1]);
 
                 string[] lTime = lValues[2].Split(new char[] { ':' });
                 RepeatedlyStartTime = new TimeSpan(Convert.ToInt32(lTime[0]), Convert.ToInt32(lTime[1]), Convert.ToInt32(lTime[2]));
@@ -303,7 +301,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
         /// </summary>
         public override string ToString()
         {
-            System.Globalization.CultureInfo Lancu = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Globalization.CultureInfo lCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
             if (Type == PlanningTimeType.Period)
             { return String.Format("{0} - {1}", PeriodStartDate.ToString(), PeriodEndDate.ToString()); }
@@ -322,7 +320,7 @@ namespace BriveLio.CalroTia.Version1_2.Application
                         foreach (var item in this.RepeatedlyDayOfWeeks)
                         {
                             if (lGoOn) { lGoOn = false; } else { lSb.Append(",");}
-                            lSb.Append(Lancu.DateTimeFormat.GetShortestDayName((DayOfWeek)item));
+                            lSb.Append(lCulture.DateTimeFormat.GetShortestDayName((DayOfWeek)item));
                         }
                         break;
 
@@ -330,15 +328,15 @@ namespace BriveLio.CalroTia.Version1_2.Application
                         foreach (var item in this.RepeatedlyMonths)
                         {
                             if (lGoOn) { lGoOn = false; } else { lSb.Append(","); }
-                            lSb.Append(Lancu.DateTimeFormat.GetAbbreviatedMonthName(item));
+                            lSb.Append(lCulture.DateTimeFormat.GetAbbreviatedMonthName(item));
                         }
                         break;
 
                     case PlanningTimeRepeatedlyType.Annually:
                         if (RepeatedlyStartDateDay == RepeatedlyEndDateDay && RepeatedlyStartDateMonth == RepeatedlyEndDateMonth)
-                            { lSb.AppendFormat("{0} {1}", RepeatedlyStartDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth)); }
+                            { lSb.AppendFormat("{0} {1}", RepeatedlyStartDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth)); }
                         else
-                            { lSb.AppendFormat("{0} {1} - {2} {3}" , RepeatedlyStartDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth), RepeatedlyEndDateDay, Lancu.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyEndDateMonth)); }
+                            { lSb.AppendFormat("{0} {1} - {2} {3}" , RepeatedlyStartDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyStartDateMonth), RepeatedlyEndDateDay, lCulture.DateTimeFormat.GetAbbreviatedMonthName(RepeatedlyEndDateMonth)); }
                         break;
                 }
 
