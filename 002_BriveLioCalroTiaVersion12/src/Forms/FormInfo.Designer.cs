@@ -138,13 +138,13 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             resources.ApplyResources(this.linkLabel1, "linkLabel1");
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.TabStop = true;
-            this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked_1);
+            this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             resources.ApplyResources(this.LabelLicentie, "LabelLicentie");
             this.LabelLicentie.Name = "LabelLicentie";
             resources.ApplyResources(this.LinkLabelWebsite, "LinkLabelWebsite");
             this.LinkLabelWebsite.Name = "LinkLabelWebsite";
             this.LinkLabelWebsite.TabStop = true;
-            this.LinkLabelWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.LinkLabelWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.LinkLabelWebsite_LinkClicked);
             resources.ApplyResources(this.LabelCopyright, "LabelCopyright");
             this.LabelCopyright.Name = "LabelCopyright";
             resources.ApplyResources(this.LabelVersie, "LabelVersie");
@@ -169,7 +169,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             this.Close();
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LinkLabelWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Application.ApplicationMethods.GoToWebsiteJalleRio(false);
         }
@@ -184,7 +184,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
 
         }
 
-        private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Clipboard.SetText(ReadAssemblyInfo.ProductID, TextDataFormat.Text);
         }

@@ -196,7 +196,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       resources.ApplyResources(this.linkLabelApiCall, "linkLabelApiCall");
       this.linkLabelApiCall.Name = "linkLabelApiCall";
       this.linkLabelApiCall.TabStop = true;
-      this.linkLabelApiCall.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+      this.linkLabelApiCall.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelApiCall_LinkClicked);
       // 
       // checkBoxApiCalls
       // 
@@ -467,7 +467,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
       }
     }
 
-    private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLabelApiCall_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       FormApi FormApi = new FormApi();
       FormApi.ShowDialog(this);

@@ -173,7 +173,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
             this.LinkLabelActionsModulation.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.LinkLabelActionsModulation.Name = "LinkLabelActionsModulation";
             this.LinkLabelActionsModulation.TabStop = true;
-            this.LinkLabelActionsModulation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.LinkLabelActionsModulation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabelActionsModulation_LinkClicked);
             // 
             // LinkLabelAlarm
             // 
@@ -222,7 +222,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
         /// <summary>
         /// Wired to LinkLabelActionsModulation.
         /// </summary>
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LinkLabelActionsModulation_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FormModulationSettings lvForm = new FormModulationSettings();
             lvForm.StartPosition = FormStartPosition.CenterParent;

@@ -125,27 +125,27 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 		/// <summary>
 		/// All five option buttons only re-evaluate which controls are enabled.
 		/// </summary>
-		private void radioButton1_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonPeriod_CheckedChanged(object sender, EventArgs e)
 		{
 			SetControls();
 		}
 
-		private void radioButton2_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonRepeat_CheckedChanged(object sender, EventArgs e)
 		{
 			SetControls();
 		}
 
-		private void radioButton3_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonRepeatWeekly_CheckedChanged(object sender, EventArgs e)
 		{
 			SetControls();
 		}
 
-		private void radioButton4_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonRepeatMonthly_CheckedChanged(object sender, EventArgs e)
 		{
 			SetControls();
 		}
 
-		private void radioButton5_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonRepeatAnnually_CheckedChanged(object sender, EventArgs e)
 		{
 			SetControls();
 		}
@@ -370,7 +370,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			radioButtonPeriod.Name = "radioButtonPeriod";
 			radioButtonPeriod.TabStop = true;
 			radioButtonPeriod.UseVisualStyleBackColor = true;
-			radioButtonPeriod.CheckedChanged += radioButton1_CheckedChanged;
+			radioButtonPeriod.CheckedChanged += radioButtonPeriod_CheckedChanged;
 			// 
 			// label1
 			// 
@@ -433,7 +433,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			radioButtonRepeat.Name = "radioButtonRepeat";
 			radioButtonRepeat.TabStop = true;
 			radioButtonRepeat.UseVisualStyleBackColor = true;
-			radioButtonRepeat.CheckedChanged += radioButton2_CheckedChanged;
+			radioButtonRepeat.CheckedChanged += radioButtonRepeat_CheckedChanged;
 			// 
 			// dateTimePickerRepeatEndTime
 			// 
@@ -498,7 +498,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			radioButtonRepeatWeekly.Name = "radioButtonRepeatWeekly";
 			radioButtonRepeatWeekly.TabStop = true;
 			radioButtonRepeatWeekly.UseVisualStyleBackColor = true;
-			radioButtonRepeatWeekly.CheckedChanged += radioButton3_CheckedChanged;
+			radioButtonRepeatWeekly.CheckedChanged += radioButtonRepeatWeekly_CheckedChanged;
 			// 
 			// radioButtonRepeatMonthly
 			// 
@@ -509,7 +509,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			radioButtonRepeatMonthly.Name = "radioButtonRepeatMonthly";
 			radioButtonRepeatMonthly.TabStop = true;
 			radioButtonRepeatMonthly.UseVisualStyleBackColor = true;
-			radioButtonRepeatMonthly.CheckedChanged += radioButton4_CheckedChanged;
+			radioButtonRepeatMonthly.CheckedChanged += radioButtonRepeatMonthly_CheckedChanged;
 			// 
 			// radioButtonRepeatAnnually
 			// 
@@ -520,7 +520,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			radioButtonRepeatAnnually.Name = "radioButtonRepeatAnnually";
 			radioButtonRepeatAnnually.TabStop = true;
 			radioButtonRepeatAnnually.UseVisualStyleBackColor = true;
-			radioButtonRepeatAnnually.CheckedChanged += radioButton5_CheckedChanged;
+			radioButtonRepeatAnnually.CheckedChanged += radioButtonRepeatAnnually_CheckedChanged;
 			// 
 			// numericUpDownStartDateDay
 			// 
