@@ -50,29 +50,29 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             pSoundDetectionMain.LabelStatus2 = LabelStatusText2;
             pSoundDetectionMain.DetectionLight = DetectionLight;
 
-            FlatMenuItem mi = new FlatMenuItem();
-            mi.Text = LanguageMessages.GetString($"{this.Name}_Menu_General");
-            mi.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_StartDetection"), new EventHandler(StartDetection));
-            mi.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_StopDetection"), new EventHandler(StopDetection));
-            mi.MenuItems.AddSeparator();
-            mi.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_CloseApp"), new EventHandler(CloseProgram));
-            this.MainMenuBar.MenuItems.Add(mi);
+            FlatMenuItem menuGeneral = new FlatMenuItem();
+            menuGeneral.Text = LanguageMessages.GetString($"{this.Name}_Menu_General");
+            menuGeneral.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_StartDetection"), new EventHandler(StartDetection));
+            menuGeneral.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_StopDetection"), new EventHandler(StopDetection));
+            menuGeneral.MenuItems.AddSeparator();
+            menuGeneral.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_General_CloseApp"), new EventHandler(CloseProgram));
+            this.MainMenuBar.MenuItems.Add(menuGeneral);
 
-            FlatMenuItem mi2 = new FlatMenuItem();
-            mi2.Text = LanguageMessages.GetString($"{this.Name}_Menu_Settings");
-            mi2.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_General"), new EventHandler(this.ShowFormSettingsGeneral));
-            mi2.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Soundcard"), new EventHandler(this.ShowFormSoundcard));
-            mi2.MenuItems.AddSeparator();
-            mi2.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Silence"), new EventHandler(this.ShowFormSilentSettings));
-            mi2.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Alarm"), new EventHandler(this.ShowFormModulationSettingsMain));
-            mi2.MenuItems.AddSeparator();
-            mi2.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Planning"), new EventHandler(this.ShowFormPlanning));
-            this.MainMenuBar.MenuItems.Add(mi2);
+            FlatMenuItem menuSettings = new FlatMenuItem();
+            menuSettings.Text = LanguageMessages.GetString($"{this.Name}_Menu_Settings");
+            menuSettings.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_General"), new EventHandler(this.ShowFormSettingsGeneral));
+            menuSettings.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Soundcard"), new EventHandler(this.ShowFormSoundcard));
+            menuSettings.MenuItems.AddSeparator();
+            menuSettings.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Silence"), new EventHandler(this.ShowFormSilentSettings));
+            menuSettings.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Alarm"), new EventHandler(this.ShowFormModulationSettingsMain));
+            menuSettings.MenuItems.AddSeparator();
+            menuSettings.MenuItems.Add(LanguageMessages.GetString($"{this.Name}_Menu_Settings_Planning"), new EventHandler(this.ShowFormPlanning));
+            this.MainMenuBar.MenuItems.Add(menuSettings);
 
-            FlatMenuItem mi3 = new FlatMenuItem();
-            mi3.Text = LanguageMessages.GetString($"{this.Name}_Menu_Info");
-            mi3.Click += InfoMenu_Click;
-            this.MainMenuBar.MenuItems.Add(mi3);
+            FlatMenuItem menuInfo = new FlatMenuItem();
+            menuInfo.Text = LanguageMessages.GetString($"{this.Name}_Menu_Info");
+            menuInfo.Click += InfoMenu_Click;
+            this.MainMenuBar.MenuItems.Add(menuInfo);
 
             LabelCopyright.Text = $"v{ReadAssemblyInfo.AssemblyVersion()} JalleRio";
 

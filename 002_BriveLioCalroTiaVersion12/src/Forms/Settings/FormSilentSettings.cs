@@ -33,12 +33,12 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings {
 
 			NumericUpDownDb.Value = UserSettingsVars.DbSilent;
 
-			TimeSpan TimeSpanTime = TimeSpan.FromMilliseconds(UserSettingsVars.MaxMsOfSilent);
+			TimeSpan SilenceTime = TimeSpan.FromMilliseconds(UserSettingsVars.MaxMsOfSilent);
 			// Setting a NumericUpDown above its Maximum throws, so minutes are capped at 90. For
 			// example, 95 min 30 s loads as 90 min 30 s. Seconds is always 0-59, which fits its
 			// control.
-			NumericUpDownSilenceMinutes.Value = Math.Min((int)TimeSpanTime.TotalMinutes, NumericUpDownSilenceMinutes.Maximum);
-			NumericUpDownSilenceSeconds.Value = TimeSpanTime.Seconds;
+			NumericUpDownSilenceMinutes.Value = Math.Min((int)SilenceTime.TotalMinutes, NumericUpDownSilenceMinutes.Maximum);
+			NumericUpDownSilenceSeconds.Value = SilenceTime.Seconds;
 
 			switch (UserSettingsVars.ChannelDetection) {
 				// The indices must follow the order in which the loop above added the

@@ -17,8 +17,8 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
             _apiCalls = new List<ApiCall>();
             // Each stored string is turned into a working copy, so edits reach the settings only
             // through OK.
-            foreach (var x in UserSettingsVars.ApiCalls)
-                _apiCalls.Add(new ApiCall(x));
+            foreach (var dataString in UserSettingsVars.ApiCalls)
+                _apiCalls.Add(new ApiCall(dataString));
             RefreshApiList();
         }
 

@@ -520,13 +520,13 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 			// The body text takes the current time as {0}: weekday, day, short month, year and
 			// 24-hour time in the current culture.
 			email.Message = string.Format(log2, DateTime.Now.ToString("dddd d MMM yyyy, HH:mm:ss"));
-			SMTPServer server2 = new SMTPServer();
-			server2.EnableSsl = ssl;
-			server2.SMTPPassword = password;
-			server2.SMTPPort = port;
-			server2.SMTPUsername = username;
-			server2.SMTP_Server = server;
-			Email mail = new Email(server2);
+			SMTPServer smtpServer = new SMTPServer();
+			smtpServer.EnableSsl = ssl;
+			smtpServer.SMTPPassword = password;
+			smtpServer.SMTPPort = port;
+			smtpServer.SMTPUsername = username;
+			smtpServer.SMTP_Server = server;
+			Email mail = new Email(smtpServer);
 			string Result = mail.SendEmail(email);
 			// An empty result means the send worked. Any other text is shown as the error.
 			if (Result != "")

@@ -23,13 +23,13 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 			// come from the same culture; if they differed, no checked item would match and the
 			// list would be reported as empty.
 			culture = Thread.CurrentThread.CurrentUICulture;
-			var fnow = DateTime.Now;
-			dateTimePickerPeriodStartDate.Value = fnow;
-			dateTimePickerPeriodStartTime.Value = fnow;
-			dateTimePickerPeriodEndDate.Value = fnow;
-			dateTimePickerPeriodEndTime.Value = fnow;
-			dateTimePickerRepeatStartTime.Value = fnow;
-			dateTimePickerRepeatEndTime.Value = fnow;
+			var now = DateTime.Now;
+			dateTimePickerPeriodStartDate.Value = now;
+			dateTimePickerPeriodStartTime.Value = now;
+			dateTimePickerPeriodEndDate.Value = now;
+			dateTimePickerPeriodEndTime.Value = now;
+			dateTimePickerRepeatStartTime.Value = now;
+			dateTimePickerRepeatEndTime.Value = now;
 
 			// Items are added in DayOfWeek order, so a list index equals the DayOfWeek value
 			// (Sunday = 0 … Saturday = 6).
@@ -47,10 +47,10 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Planning
 
 			// Defaults for the yearly range are today's day and month; a day from DateTime always
 			// lies within the 1–31 range of the up-down controls.
-			numericUpDownStartDateDay.Value = fnow.Day;
-			numericUpDownEndDateDay.Value = fnow.Day;
-			comboBoxStartDateMonth.SelectedIndex = fnow.Month - 1;
-			comboBoxEndDateMonth.SelectedIndex = fnow.Month - 1;
+			numericUpDownStartDateDay.Value = now.Day;
+			numericUpDownEndDateDay.Value = now.Day;
+			comboBoxStartDateMonth.SelectedIndex = now.Month - 1;
+			comboBoxEndDateMonth.SelectedIndex = now.Month - 1;
 		}
 
 
