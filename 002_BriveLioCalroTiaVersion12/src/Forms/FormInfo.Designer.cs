@@ -179,8 +179,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             var productId = ReadAssemblyInfo.ProductID;
             this.LabelLicentie.Text += @" " + productId;
 
-            var str = base.GetType().Assembly.GetName().Version.ToString();
-            this.LabelVersie.Text = this.LabelVersie.Text + str;
+            this.LabelVersie.Text = this.LabelVersie.Text + base.GetType().Assembly.GetName().Version.ToString();
 
         }
 

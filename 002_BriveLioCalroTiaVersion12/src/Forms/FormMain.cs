@@ -103,8 +103,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
             }
             // Init must succeed before anything touches the sound devices. On failure the form
             // closes during Load, and the return stops the device checks and timer1 from running.
-            bool lInit = pSoundDetectionMain.Init(_audioRecorderApi);
-            if (lInit == false)
+            if (!pSoundDetectionMain.Init(_audioRecorderApi))
             {
                 MessageBox.Show(this, "The application cannot initialize the sound system or haven't access. " + Environment.NewLine + "Please check your audio configuration. ",
                                 this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -634,8 +633,7 @@ namespace BriveLio.CalroTia.Version1_2.Forms
                 }
 
                 Classes.Logfiles.AddMessage(LanguageMessages.GetString($"Detection_DetectionStarted"));
-                string lSoundDeviceText = UserSettingsVars.SoundDeviceInput;
-                Classes.Logfiles.AddMessage($"... " + LanguageMessages.GetString("Main_Soundcard") + ": " + lSoundDeviceText);
+                Classes.Logfiles.AddMessage("... " + LanguageMessages.GetString("Main_Soundcard") + ": " + UserSettingsVars.SoundDeviceInput);
             }
 
         }

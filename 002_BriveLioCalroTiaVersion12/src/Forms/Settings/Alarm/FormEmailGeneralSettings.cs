@@ -516,10 +516,9 @@ namespace BriveLio.CalroTia.Version1_2.Forms.Settings.Alarm
 					email.Email += ";" + listItem;
 				}
 			}
-			var log2 = LanguageMessages.GetString("FormEmailGeneralSettings_TestMailBody");
 			// The body text takes the current time as {0}: weekday, day, short month, year and
 			// 24-hour time in the current culture.
-			email.Message = string.Format(log2, DateTime.Now.ToString("dddd d MMM yyyy, HH:mm:ss"));
+			email.Message = string.Format(LanguageMessages.GetString("FormEmailGeneralSettings_TestMailBody"), DateTime.Now.ToString("dddd d MMM yyyy, HH:mm:ss"));
 			SMTPServer smtpServer = new SMTPServer();
 			smtpServer.EnableSsl = ssl;
 			smtpServer.SMTPPassword = password;
